@@ -455,20 +455,20 @@ namespace DAL
             string strSql = string.Empty;
             switch (buttonEnum)
             {
-                case NavigatorButtonEnum.FirstButton:
+                case NavigatorButtonEnum.TOP:
                     strSql = "select top 1 uid,emp_no,name,passwd,dept,team,accp,def_dir,bup_dir,email from sys_user ";
                     strSql += " order by uid";
                     break;
-                case NavigatorButtonEnum.PreviousButton:
+                case NavigatorButtonEnum.PREV:
                     strSql = "select top 1 uid,emp_no,name,passwd,dept,team,accp,def_dir,bup_dir,email from sys_user where " ;
                     strSql += "uid < @uid  ";
                     strSql += "order by uid desc";
                     break;
-                case NavigatorButtonEnum.NextButton:
+                case NavigatorButtonEnum.NEXT:
                     strSql = "select top 1 uid,emp_no,name,passwd,dept,team,accp,def_dir,bup_dir,email from sys_user where uid > @uid  ";
                     strSql += " order by uid";
                     break;
-                case NavigatorButtonEnum.LastButton:
+                case NavigatorButtonEnum.BOTTOM:
                     strSql = "select top 1 uid,emp_no,name,passwd,dept,team,accp,def_dir,bup_dir,email from sys_user";
                     strSql += " order by uid desc";
                     break;

@@ -199,10 +199,7 @@ namespace DAL
             // at 00000001.
             if (dt.Rows[0][0].ToString() != "")
             {
-                // A prefix shorter than 7 characters skips both branches, leaving print_no as the
-                // full previous number, so the new number repeats the old one with the prefix
-                // added again.
-                if ((model.form_id + Convert.ToString(DateTime.Now.Year).Substring(Convert.ToString(DateTime.Now.Year).Length - 2, 2)).Length == 7)
+                if ((model.form_id + Convert.ToString(DateTime.Now.Year).Substring(Convert.ToString(DateTime.Now.Year).Length - 2, 2)).Length <= 7)
                 {
                     // The last 8 characters of the previous number are taken as the counter, e.g.
                     // ...00000041 becomes 00000042.

@@ -440,7 +440,7 @@ namespace DAL
                 SqlParameter[] vkey1 ={
                     new SqlParameter("@vkey", vkey),
                 };
-              DataSet ds=  DbHelperSQL.Query("select (case  isnull(sp.user_id,'0')  when '0'  then 0  else  1 end) as choose,L.co_c,p.ledger,p.pdt_line,p.desc_c from pdt_line p left join sys_user_pline sp on sp.user_id=@vkey and p.ledger=sp.ledger left join ledger L on p.ledger=L.code order by choose desc,p.ledger", vkey1);
+              DataSet ds=  DbHelperSQL.Query("select (case  isnull(sp.user_id,'0')  when '0'  then 0  else  1 end) as choose,L.co_c,p.ledger,p.pdt_line,p.desc_c from pdt_line p left join sys_user_pline sp on sp.user_id=@vkey and p.ledger=sp.ledger and p.pdt_line=sp.pdt_line left join ledger L on p.ledger=L.code order by choose desc,p.ledger", vkey1);
               return ds.Tables[0];
             }
             catch (Exception E)

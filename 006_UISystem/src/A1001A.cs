@@ -72,7 +72,7 @@ namespace UISystem
                 }
                 catch (Exception ex)
                 {
-                    Common.MessageBoxEx.ShowErrorBox("Load_data错误:" + ex.Message);
+                    Common.FormFunc.ShowErrorBox("Load_data错误:" + ex.Message);
                     return;
                 }
             }
@@ -94,6 +94,13 @@ namespace UISystem
             dgv1.DataSource = null;
             dgv1.AutoGenerateColumns = false;
             dgv1.AllowUserToAddRows = false;
+            // The grid column named code shows the prog_id alias from the query.
+            dgv1.Columns["code"].DataPropertyName = "prog_id";
+            dgv1.Columns["descr"].DataPropertyName = "descr";
+            dgv1.Columns["read_"].DataPropertyName = "read_";
+            dgv1.Columns["write_"].DataPropertyName = "write_";
+            dgv1.Columns["delete_"].DataPropertyName = "delete_";
+            dgv1.Columns["approve"].DataPropertyName = "approve";
             // xy_r3 is bound only when xy_r2 is empty. Saving always reads xy_r2.
             if (ds.Tables["xy_r2"].Rows.Count == 0)
             {
@@ -103,13 +110,6 @@ namespace UISystem
             {
                 dgv1.DataSource = ds.Tables["xy_r2"];
             }
-            // The grid column named code shows the prog_id alias from the query.
-            dgv1.Columns["code"].DataPropertyName = "prog_id";
-            dgv1.Columns["descr"].DataPropertyName = "descr";
-            dgv1.Columns["read_"].DataPropertyName = "read_";
-            dgv1.Columns["write_"].DataPropertyName = "write_";
-            dgv1.Columns["delete_"].DataPropertyName = "delete_";
-            dgv1.Columns["approve"].DataPropertyName = "approve";
             dgv1.Columns["code"].ReadOnly = true;
             dgv1.Columns["descr"].ReadOnly = true;
         }
@@ -173,7 +173,7 @@ namespace UISystem
                 catch (Exception ex)
                 {
                     // On failure the form stays open and the return skips the reload.
-                    Common.MessageBoxEx.ShowErrorBox("保存错误:" + ex.Message+ex.StackTrace);
+                    Common.FormFunc.ShowErrorBox("保存错误:" + ex.Message+ex.StackTrace);
                     return;
                 }
                 finally

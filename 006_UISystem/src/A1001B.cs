@@ -97,10 +97,10 @@ namespace UISystem
             liudgv1.DataSource =null;    
             liudgv1.AutoGenerateColumns = false;
             liudgv1.AllowUserToAddRows = false;
-            liudgv1.DataSource = ds.Tables["xy_read"];
             liudgv1.Columns["role_code"].DataPropertyName = "role_code";
             liudgv1.Columns["remark"].DataPropertyName = "remark";
             liudgv1.Columns["disabled_"].DataPropertyName = "disabled_";
+            liudgv1.DataSource = ds.Tables["xy_read"];
             liudgv1.Columns["role_code"].ReadOnly = true;
             liudgv1.Columns["remark"].ReadOnly = true;
             liudgv1.Columns["disabled_"].ReadOnly = true;

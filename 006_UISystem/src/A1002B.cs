@@ -62,7 +62,6 @@ namespace UISystem
                     // a malformed entry leaves a trailing column with no binding.
                     string[] tmpSplit = tmpsrt.Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     dgv1.ColumnCount = tmpSplit.Length;
-                    dgv1.DataSource = dt;
                     int i = 0, cWidth = 0, flWidth = 0;
                     foreach (string s in tmpSplit)
                     {
@@ -82,6 +81,7 @@ namespace UISystem
                             i++;
                         }
                     }
+                    dgv1.DataSource = dt;
                     // hrStr is "key=title", "key=title:width" or "key=title:width:height". The
                     // first part is ignored, and a width here replaces the summed one.
                     if (!string.IsNullOrEmpty(hrStr))

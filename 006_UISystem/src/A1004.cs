@@ -51,7 +51,7 @@ namespace UISystem
         {
             // The first record is loaded before any display, so programModel always holds a key
             // when showView runs.
-            NavigatorRecord(NavigatorButtonEnum.FirstItem, true);
+            NavigatorRecord(NavigatorButtonEnum.TOP, true);
             showView();
         }
 
@@ -131,7 +131,7 @@ namespace UISystem
         /// </summary>
         private void bindingNavigatorMoveFirstItem_Click(object sender, EventArgs e)
         {
-            NavigatorRecord(NavigatorButtonEnum.FirstItem, false);
+            NavigatorRecord(NavigatorButtonEnum.TOP, false);
             showView();
         }
 
@@ -140,7 +140,7 @@ namespace UISystem
         /// </summary>
         private void bindingNavigatorMovePreviousItem_Click(object sender, EventArgs e)
         {
-            NavigatorRecord(NavigatorButtonEnum.PreviousItem, false);
+            NavigatorRecord(NavigatorButtonEnum.PREV, false);
             showView();
         }
 
@@ -151,7 +151,7 @@ namespace UISystem
         /// </summary>
         private void bindingNavigatorMoveNextItem_Click(object sender, EventArgs e)
         {
-            NavigatorRecord(NavigatorButtonEnum.NextItem, false);
+            NavigatorRecord(NavigatorButtonEnum.NEXT, false);
             showView();
         }
 
@@ -160,7 +160,7 @@ namespace UISystem
         /// </summary>
         private void bindingNavigatorMoveLastItem_Click(object sender, EventArgs e)
         {
-            NavigatorRecord(NavigatorButtonEnum.LastItem, false);
+            NavigatorRecord(NavigatorButtonEnum.BOTTOM, false);
             showView();
         }
 
@@ -280,7 +280,7 @@ namespace UISystem
                 {
                     bindingNavigatorMoveNextItem_Click(sender, e);
                 }
-                MessageBoxEx.ShowInfoBox("刪除成功!");
+                FormFunc.ShowInfoBox("刪除成功!");
             }
             else
             {
@@ -338,14 +338,14 @@ namespace UISystem
                 // model holding the blank value.
                 if (txt_code.Text == "")
                 {
-                    MessageBoxEx.ShowInfoBox("编码不能为空!");
+                    FormFunc.ShowInfoBox("编码不能为空!");
                     txt_code.Focus();
                     return;
                 }
                 programModel.descr = descr;
                 if (txt_descr.Text == "")
                 {
-                    MessageBoxEx.ShowInfoBox("名称不能为空!");
+                    FormFunc.ShowInfoBox("名称不能为空!");
                     txt_descr.Focus();
                     return;
                 }
@@ -373,7 +373,7 @@ namespace UISystem
                 {
                     // The message does not return, so the add goes ahead with whatever form_report
                     // the model held from the record shown before.
-                    MessageBoxEx.ShowInfoBox("form_report不能為空");
+                    FormFunc.ShowInfoBox("form_report不能為空");
                 }
                 programModel.type =CommFunc.ConvertDBNullToString(ComboBox1.SelectedValue);
                 // Only the date part is stored; the pickers default to 1900-01-01.
@@ -382,7 +382,7 @@ namespace UISystem
                 programModel.test_dt = dt_test.Value.Date;
                 programModel.mon_start_dt = dt_mon_start.Value.Date;
                 programBLL.Add(programModel);
-                MessageBoxEx.ShowInfoBox("添加成功！");
+                FormFunc.ShowInfoBox("添加成功！");
                 // Reloads by the trimmed code, while the saved code is the untrimmed text.
                 programModel.code = txt_code.Text.Trim();
                 showView();
@@ -397,7 +397,7 @@ namespace UISystem
                 programModel.descr = descr;
                 if (txt_descr.Text == "")
                 {
-                    MessageBoxEx.ShowInfoBox("名称不能为空!");
+                    FormFunc.ShowInfoBox("名称不能为空!");
                     txt_descr.Focus();
                     return;
                 }
@@ -429,7 +429,7 @@ namespace UISystem
                 programModel.mon_start_dt = dt_mon_start.Value.Date;
 
                 programBLL.Update(programModel);
-                MessageBoxEx.ShowInfoBox("修改成功！");
+                FormFunc.ShowInfoBox("修改成功！");
 
                 programModel.code = txt_code.Text.Trim();
                 showView();
@@ -522,13 +522,13 @@ namespace UISystem
                 // Each probe calls GetNavigatorKeyValue without storing the result in
                 // programModel, so the current record does not move; a null answer means there is
                 // no record in that direction.
-                sys_programModel mSel2 = programBLL.GetNavigatorKeyValue(NavigatorButtonEnum.PreviousItem, programModel);
+                sys_programModel mSel2 = programBLL.GetNavigatorKeyValue(NavigatorButtonEnum.PREV, programModel);
                 if (mSel2 == null)
                 {
                     this.bindingNavigatorMoveFirstItem.Enabled = false;
                     this.bindingNavigatorMovePreviousItem.Enabled = false;
                 }
-                sys_programModel mSel3 = programBLL.GetNavigatorKeyValue(NavigatorButtonEnum.NextItem, programModel);
+                sys_programModel mSel3 = programBLL.GetNavigatorKeyValue(NavigatorButtonEnum.NEXT, programModel);
                 if (mSel3 == null)
                 {
                     this.bindingNavigatorMoveNextItem.Enabled = false;

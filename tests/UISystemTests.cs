@@ -187,13 +187,12 @@ namespace Tests
         {
             SysComm.sys_uid = "SYSADMIN";
             DbHelperSQL.ExecuteSql("insert into sys_role(role_code, remark, disabled_) values ('CLERK', '仓管员', 0);" +
-                "insert into sys_program(code, descr, namespace_) values ('ZR1', '权限一', 'UIStock'), ('ZR2', '权限二', 'UIStock');" +
-                "insert into sys_role_prog(role_code, prog_id, read_, write_, delete_, approve) values ('ADMIN', 'A1001', 1, 1, 1, 1)");
+                "insert into sys_program(code, descr, namespace_) values ('ZR1', '权限一', 'UIStock'), ('ZR2', '权限二', 'UIStock')");
         }
 
         public void Dispose()
         {
-            DbHelperSQL.ExecuteSql("delete from sys_role_prog where role_code='CLERK' or prog_id='A1001';" +
+            DbHelperSQL.ExecuteSql("delete from sys_role_prog where role_code='CLERK';" +
                 "delete from sys_role where role_code='CLERK'; delete from sys_program where code like 'ZR%'");
         }
 

@@ -97,6 +97,20 @@ namespace Tests
             else ((Button)item).PerformClick();
         }
 
+        /// <summary>Types a path into a file dialog and presses its Open or Save button.</summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            List<Control> controls = dialog.Controls.Cast<Control>().ToList();
+            controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        }
+
+        /// <summary>Presses a key in a control.</summary>
+        public static void Key(Control control, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+        }
+
         /// <summary>Lets the forms handle what is waiting in the message queue.</summary>
         public static void Pump()
         {

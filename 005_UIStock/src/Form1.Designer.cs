@@ -9,7 +9,7 @@ using Microsoft.VisualBasic.CompilerServices;
 namespace UIStock
 {
 	[DesignerGenerated]
-	public partial class Form1 : Form
+	public partial class Form1 : BaseForm.FormBase
 	{
 		//Form はコンポーネント一覧に後処理を実行するために dispose をオーバーライドします。
 		[DebuggerNonUserCode()]

@@ -6,7 +6,7 @@ using UIStock.My;
 
 namespace UIStock
 {
-	public partial class Form1 : Form
+	public partial class Form1 : BaseForm.FormBase
 	{
 		public Form1()
 		{

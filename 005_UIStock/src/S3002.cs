@@ -154,7 +154,7 @@ namespace UIStock
                 {
                     // When any query fails, the method returns before the grid is rebound, so the
                     // previous results stay on screen.
-                    MessageBoxEx.ShowErrorBox("错误:" + ex.Message);
+                    FormFunc.ShowErrorBox("错误:" + ex.Message);
                     return;
                 }
             }
@@ -330,7 +330,7 @@ string sql = "SELECT cWhName as 仓库,      \r\n       a.Demandcode as 需求�
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxEx.ShowErrorBox("错误:" + ex.Message);
+                    FormFunc.ShowErrorBox("错误:" + ex.Message);
                     return;
                 }
             }

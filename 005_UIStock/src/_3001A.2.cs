@@ -105,7 +105,7 @@ namespace UIStock
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxEx.ShowErrorBox("错误:" + ex.Message);
+                    FormFunc.ShowErrorBox("错误:" + ex.Message);
                     // On failure the grid keeps whatever it showed before.
                     return;
                 }

@@ -1,9 +1,12 @@
 #!/usr/bin/env bash
 # Starts MariaDB and the SQL Server stand-in (stubs/SqlServer) when they are not running, then
-# loads db/schema.sql and db/seed.sql into a new database: bash db/setup.sh [database]
+# loads db/schema.sql and db/seed.sql into a new database:
+#   bash db/setup.sh [database] [--new]
+# A database that exists already is kept, unless --new asks for it to be made again.
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 database=${1:-WMS}
+fresh=${2:-}
 state=${WMS_DB_STATE:-$root/.db}     # MariaDB's data, socket and logs; not tracked
 port=${WMS_SQL_PORT:-14330}          # the port that the connection strings name
 login=sa
@@ -38,5 +41,8 @@ if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
     done
 fi
 
+if [ "$fresh" != "--new" ] && [ -n "$(mariadb --socket="$socket" -uroot -N -e "SHOW DATABASES LIKE '$database'")" ]; then
+    exit 0
+fi
 dotnet "$standin" load --mariadb "Server=$socket;Protocol=Unix;User ID=root" --database "$database" \
     "$root/db/schema.sql" "$root/db/seed.sql"

@@ -313,7 +313,7 @@ namespace WMS
             {
                 sys_menuModel currentMenuModel = sysmenuBLL.GetModel(Int32.Parse(curTreeNode.Name));
                 FormMain frmm = Application.OpenForms["FormMain"] as FormMain;
-                SysMenu.FormMenuAdd menuaddFrm = new SysMenu.FormMenuAdd(currentMenuModel, MenuOprateEnum.UpdateBrother);
+                SysMenu.FormMenuAdd menuaddFrm = new SysMenu.FormMenuAdd(currentMenuModel, MenuOprateEnum.EditMenu);
                 menuaddFrm.ShowDock(frmm.P_DockPanel, "修改菜单");
             }
             else
@@ -381,7 +381,7 @@ namespace WMS
             {
                 sys_menuModel currentMenuModel = sysmenuBLL.GetModel(Int32.Parse(curTreeNode.Name));
                 FormMain frmm = Application.OpenForms["FormMain"] as FormMain;
-                SysMenu.FormMenuAdd menuaddFrm = new SysMenu.FormMenuAdd(currentMenuModel, MenuOprateEnum.Display);
+                SysMenu.FormMenuAdd menuaddFrm = new SysMenu.FormMenuAdd(currentMenuModel, MenuOprateEnum.DisplayMenu);
                 menuaddFrm.ShowDock(frmm.P_DockPanel, "显示菜单");
             }
             else

@@ -13,5 +13,10 @@ namespace BLL
         {
             return dal.Conn(uid);
         }
+
+        public string GetUserRole(string uid)
+        {
+            return dal.GetUserRole(uid);
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace MultiColumnComboBoxDemo
         }
 
         /// <summary>列表中顯示的列及其寬度</summary>
-        public List<KeyValuePair<string, int>> Layout()
+        private List<KeyValuePair<string, int>> ShownColumns()
         {
             var columns = new List<KeyValuePair<string, int>>();
             DataRowView first = Items.Count > 0 ? Items[0] as DataRowView : null;
@@ -55,7 +55,7 @@ namespace MultiColumnComboBoxDemo
 
         protected override void OnDropDown(EventArgs e)
         {
-            int width = Layout().Sum(c => c.Value);
+            int width = ShownColumns().Sum(c => c.Value);
             if (width > 0)
                 DropDownWidth = Math.Max(width + SystemInformation.VerticalScrollBarWidth, Width);
             base.OnDropDown(e);
@@ -77,7 +77,7 @@ namespace MultiColumnComboBoxDemo
                 return;
             }
             int x = e.Bounds.Left;
-            foreach (KeyValuePair<string, int> column in Layout())
+            foreach (KeyValuePair<string, int> column in ShownColumns())
             {
                 Rectangle cell = new Rectangle(x, e.Bounds.Top, column.Value, e.Bounds.Height);
                 TextRenderer.DrawText(e.Graphics, Convert.ToString(row[column.Key]).Trim(), Font, cell, fore, TextFormatFlags.Left | TextFormatFlags.EndEllipsis);

@@ -320,8 +320,7 @@ public class TdsSession
     private bool RunStatements(string sql, List<Param> parameters, TokenWriter w, byte doneToken)
     {
         var stringParams = new HashSet<string>(parameters.Where(p => p.Value is string).Select(p => p.Name), StringComparer.OrdinalIgnoreCase);
-        List<Statement> statements;
-        statements = translator.Translate(sql, stringParams).Where(s => s.Kind != StatementKind.Skip).ToList();
+        List<Statement> statements = translator.Translate(sql, stringParams).Where(s => s.Kind != StatementKind.Skip).ToList();
         if (statements.Count == 0)
         {
             w.Done(doneToken, 0, 0, 0);

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace SqlServerStandIn;
 
-public enum StatementKind { Select, Insert, Update, Delete, Other, Skip, Use, Begin, Commit, Rollback }
+public enum StatementKind { Select, Insert, Update, Delete, Other, Skip, Use }
 
 public class Statement
 {
@@ -295,12 +295,6 @@ public class Translator
                 return new Statement { Kind = StatementKind.Skip, Sql = "" };
             case "use":
                 return new Statement { Kind = StatementKind.Use, Database = st[1].Text, Sql = "USE `" + st[1].Text + "`" };
-            case "begin" when second == "tran" || second == "transaction" || st.Count == 1:
-                return new Statement { Kind = StatementKind.Begin, Sql = "START TRANSACTION" };
-            case "commit":
-                return new Statement { Kind = StatementKind.Commit, Sql = "COMMIT" };
-            case "rollback":
-                return new Statement { Kind = StatementKind.Rollback, Sql = "ROLLBACK" };
             case "create" when second == "procedure" || second == "proc":
                 return new Statement { Kind = StatementKind.Other, Sql = CreateProcedure(st) };
             case "create" when second == "table":

@@ -259,10 +259,7 @@ namespace DevExpress.XtraGrid
 
         public void BeginInit() { }
 
-        public void EndInit()
-        {
-            View?.Apply(grid);
-        }
+        public void EndInit() { }
 
         private DataTable Table => dataSource as DataTable;
 
@@ -307,11 +304,9 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>One grid for each level of the level tree whose relation the data holds.</summary>
+        /// <summary>One grid for each level of the level tree whose relation the data holds; Populate has cleared the old ones.</summary>
         private void BuildLevels()
         {
-            details.Controls.Clear();
-            levels.Clear();
             var pending = new Queue<GridLevelNode>(LevelTree.Nodes);
             while (pending.Count > 0)
             {

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
 using DBUtility;
 using Xunit;
 
@@ -27,6 +29,25 @@ namespace Tests
             Assert.Null(DbHelperSQL.GetSingle("select email from sys_user where uid='SYSADMIN'"));
             Assert.Equal(1, DbHelperSQL.ExecuteSql("delete from department where code='DH1'"));
             Assert.Equal(0, DbHelperSQL.Query("select * from department where code='DH1'").Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void ParameterValuesKeepTheirBackslashesAndQuotes()
+        {
+            const string value = @"C:\wms\a'b\";
+            DbHelperSQL.ExecuteSql("insert into department(code, desc_c) values ('BS1', @desc)", new SqlParameter("@desc", value));
+            DataSet ds = DbHelperSQL.Query("select desc_c from department where code=@code", new SqlParameter("@code", "BS1"));
+            Assert.Equal(value, ds.Tables[0].Rows[0][0]);
+
+            // MariaDB itself holds the value as sent.
+            string socket = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../.db/mariadb.sock");
+            string database = new SqlConnectionStringBuilder(ClassTools.ConnStr).InitialCatalog;
+            var client = Process.Start(new ProcessStartInfo("mariadb", "--socket=" + socket + " -uroot -N -B -r -D " + database +
+                " -e \"select desc_c from department where code='BS1'\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            string stored = client.StandardOutput.ReadToEnd();
+            client.WaitForExit();
+            Assert.Equal(value + "\n", stored);
+            DbHelperSQL.ExecuteSql("delete from department where code='BS1'");
         }
 
         [Fact]

@@ -177,7 +177,7 @@ public class TdsSession
         }
         string password = Encoding.Unicode.GetString(raw);
         string requestedDb = Field(68);
-        var cs = new MySqlConnectionStringBuilder(ConnectionOptions(mariadb)) { UserID = user, Password = password, Database = requestedDb };
+        var cs = new MySqlConnectionStringBuilder(ConnectionOptions(mariadb)) { UserID = user, Password = password, Database = requestedDb, NoBackslashEscapes = true };
         try
         {
             db = new MySqlConnection(cs.ConnectionString);

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DBUtility;
 using Model;
@@ -196,6 +198,33 @@ namespace Tests
                 "delete from sys_role where role_code='CLERK'; delete from sys_program where code like 'ZR%'");
         }
 
+        private static string[] Rights() =>
+            DbHelperSQL.Query("select * from sys_role_prog where role_code='CLERK' order by prog_id").Tables[0].Rows.Cast<DataRow>()
+                .Select(r => r["prog_id"].ToString().Trim() + " " + r["read_"] + r["write_"] + r["delete_"] + r["approve"]).ToArray();
+
+        /// <summary>The state that Mono's check box cell paints.</summary>
+        private static CheckState Painted(DataGridViewCell cell) =>
+            (CheckState)typeof(DataGridViewCheckBoxCell).GetMethod("GetCurrentValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cell, null);
+
+        /// <summary>Clicks a program's right in A1001A's grid with the mouse.</summary>
+        private static void Tick(Form dialog, string code, string right)
+        {
+            DataGridView grid = Ui.Get<DataGridView>(dialog, "dgv1");
+            DataGridViewCell cell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["code"].Value.ToString() == code).Cells[right];
+            grid.FirstDisplayedScrollingRowIndex = cell.RowIndex;
+            Rectangle box = grid.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
+            var at = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { at });
+        }
+
+        /// <summary>Presses 确定 as a user does, taking the focus from the grid.</summary>
+        private static void Save(Form dialog)
+        {
+            Ui.Get<Button>(dialog, "Atrue").Focus();
+            Ui.Click(dialog, "Atrue");
+        }
+
         [Fact]
         public void PicksARoleAndSavesItsRights()
         {
@@ -203,6 +232,7 @@ namespace Tests
             {
                 form.Show();
                 Assert.False(Ui.Get<ToolStripButton>(form, "but_edit").Enabled);
+                Assert.Same(Ui.Get<ToolStrip>(form, "toolStrip1"), Ui.Get<ToolStripButton>(form, "but_find").Owner);
                 using (new Ui().Dialog(d =>
                 {
                     DataGridView grid = Ui.Get<DataGridView>(d, "liudgv1");
@@ -220,32 +250,32 @@ namespace Tests
 
                 using (new Ui().Dialog(d =>
                 {
-                    DataGridView grid = Ui.Get<DataGridView>(d, "dgv1");
-                    DataGridViewRow zr2 = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["code"].Value.ToString() == "ZR2");
-                    zr2.Cells["read_"].Value = 1;
-                    zr2.Cells["write_"].Value = 1;
-                    Ui.Click(d, "Atrue");
+                    Tick(d, "ZR1", "read_");
+                    Tick(d, "ZR2", "read_");
+                    Tick(d, "ZR2", "write_");
+                    Save(d);
                 }))
                 {
                     Ui.Click(form, "but_edit");
                 }
+                Assert.Equal(new[] { "ZR1 1000", "ZR2 1100" }, Rights());
 
-                DataRow saved = DbHelperSQL.Query("select * from sys_role_prog where role_code='CLERK'").Tables[0].Rows.Cast<DataRow>().Single();
-                Assert.Equal("ZR2", saved["prog_id"].ToString().Trim());
-                Assert.Equal(new object[] { 1, 1, 0, 0 }, new[] { saved["read_"], saved["write_"], saved["delete_"], saved["approve"] });
-
-                object[] reread = null;
+                CheckState[] shown = null;
                 using (new Ui().Dialog(d =>
                 {
                     DataGridView grid = Ui.Get<DataGridView>(d, "dgv1");
-                    DataGridViewRow first = grid.Rows[0];
-                    reread = new[] { first.Cells["code"].Value, first.Cells["read_"].Value, first.Cells["write_"].Value, first.Cells["delete_"].Value };
-                    d.Close();
+                    Assert.Equal(new[] { "ZR1", "ZR2" }, new[] { grid.Rows[0].Cells["code"].Value, grid.Rows[1].Cells["code"].Value });
+                    shown = new[] { "read_", "write_", "delete_" }.Select(right => Painted(grid.Rows[1].Cells[right])).ToArray();
+                    Tick(d, "ZR1", "read_");
+                    Tick(d, "ZR2", "write_");
+                    Assert.Equal(CheckState.Unchecked, Painted(grid.Rows[1].Cells["write_"]));
+                    Save(d);
                 }))
                 {
                     Ui.Click(form, "but_edit");
                 }
-                Assert.Equal(new object[] { "ZR2", 1, 1, 0 }, reread);
+                Assert.Equal(new[] { CheckState.Checked, CheckState.Checked, CheckState.Unchecked }, shown);
+                Assert.Equal(new[] { "ZR2 1000" }, Rights());
                 form.Close();
             }
         }

@@ -33,7 +33,8 @@ namespace UISystem
             but_edit = new ToolStripButton { Name = "but_edit", Text = "权限设置" };
             but_find.Click += new EventHandler(but_find_Click);
             but_edit.Click += new EventHandler(but_edit_Click);
-            toolStrip1 = new ToolStrip(new ToolStripItem[] { but_find, but_edit });
+            toolStrip1 = new ToolStrip();
+            toolStrip1.Items.AddRange(new ToolStripItem[] { but_find, but_edit });
             txt_role_code = new TextBox { Name = "txt_role_code", ReadOnly = true, Location = new System.Drawing.Point(90, 40), Width = 120 };
             txt_remark = new TextBox { Name = "txt_remark", ReadOnly = true, Location = new System.Drawing.Point(90, 70), Width = 240 };
             chk_disabled = new CheckBox { Name = "chk_disabled", Text = "停用", AutoCheck = false, Location = new System.Drawing.Point(90, 100) };

@@ -60,6 +60,15 @@ namespace UISystem
                     // @prog_role.
                     cmd.Parameters.AddWithValue("@prog_role", ds.Tables["xy_r1"].Rows[0]["role_code"].ToString().Trim());
 
+                    // Mono's check box cells show only bool values, so the rights are filled in
+                    // as true/false, after prog_id and descr as the save expects.
+                    if (!ds.Tables.Contains("xy_r2"))
+                    {
+                        DataTable rights = ds.Tables.Add("xy_r2");
+                        rights.Columns.Add("prog_id");
+                        rights.Columns.Add("descr");
+                        foreach (string right in new[] { "read_", "write_", "delete_", "approve" }) rights.Columns.Add(right, typeof(bool));
+                    }
                     da.Fill(ds, "xy_r2");
                     if (ds.Tables["xy_r2"].Rows.Count == 0)
                     {

@@ -59,6 +59,12 @@ namespace Tests
             Assert.Contains("  Weight=50\n", label);
             Assert.Contains("  location=A-09\n", label);
             Assert.Contains("  create_dt=2026-03-01\n", label);
+
+            // Each row under the outer barcode gets the breakdown of its own qty.
+            DbHelperSQL.ExecuteSql("insert into Stock(BarCode, mBarCode, Demandcode, cCusCode, cInvCode, qty, status, create_dt, PackingUnit, weishu) values " +
+                "('LC1', 'LB1', 'DM1', 'C1', 'I1', 160, '已入库', '2026-03-01 09:00', '卷', 20)");
+            new label_print().print_BT("LB1", 1);
+            Assert.Contains("  Qty=1层X8扎X20个=160.0000\n", Labels().Single(l => l.Contains("  BarCode=LC1\n")));
         }
 
         [Fact]

@@ -24,6 +24,10 @@ namespace Tests
             Assert.False(CommFunc.IsDate("13-01-01"));
             Assert.False(CommFunc.IsDate("1899.12.31"));
             Assert.False(CommFunc.IsDate("20130101"));
+            Assert.False(CommFunc.IsDate("2013-0101"));
+            Assert.False(CommFunc.IsDate("2013-01/01"));
+            Assert.False(CommFunc.IsDate("2013-ab-01"));
+            Assert.False(CommFunc.IsDate("abcd-01-01"));
 
             string s;
             Assert.True(CommFunc.GetDateString('5', "2013-10-01", 9, out s));
@@ -110,6 +114,8 @@ namespace Tests
             DataTable dt = DataConvert.CreateData(new sys_programModel());
             Assert.Equal(typeof(DateTime), dt.Columns["design_ok"].DataType);
             Assert.Equal(typeof(int), dt.Columns["ndate"].DataType);
+            dt = DataConvert.FillDataTable(new List<sys_programModel> { new sys_programModel { code = "A1" } });
+            Assert.Equal(DBNull.Value, dt.Rows[0]["design_ok"]);
         }
     }
 
@@ -127,7 +133,7 @@ namespace Tests
                 ToolStrip strip = new ToolStrip();
                 ToolStripButton save = new ToolStripButton { Name = "toolButtonSave" };
                 ToolStripButton exit = new ToolStripButton { Name = "toolButtonExit" };
-                strip.Items.AddRange(new ToolStripItem[] { save, exit });
+                strip.Items.AddRange(new ToolStripItem[] { save, new ToolStripSeparator(), exit });
                 Panel panel = new Panel();
                 panel.Controls.AddRange(new Control[] { text, combo, check, button });
                 form.Controls.AddRange(new Control[] { panel, strip });
@@ -259,7 +265,8 @@ namespace Tests
             string log = File.ReadAllText("c:\\tempWMS\\txt");
             Assert.Contains(DateTime.Now.ToString("yyyy.MM.dd") + Environment.NewLine + "entry " + stamp, log);
 
-            
+            SysException.WriteErrLog(new Exception("never thrown " + stamp));
+            Assert.Contains("never thrown " + stamp + "<br><br>", File.ReadAllText("c:\\tempWMS\\txt"));
         }
     }
 

@@ -51,7 +51,6 @@ namespace Common
             for (int i = 0; i < Tslash.Length; i++)
             {
                 // A separator at position 0 is ignored, and the first of '/', '-', '.' found wins.
-                // Mixed separators make the next IndexOf return -1, and Substring then throws.
                 if (mystr.IndexOf(Tslash[i]) > 0)
                 {
                     theslash = Tslash[i];
@@ -60,20 +59,21 @@ namespace Common
             }
             if (theslash != "")
             {
+                short number;
                 Testyear = mystr.Substring(0, mystr.IndexOf(theslash));
-                if (Testyear.Length != 4)
+                if (Testyear.Length != 4 || !short.TryParse(Testyear, out number))
                     return false;
                 mystr = mystr.Substring(mystr.IndexOf(theslash) + 1);
+                if (mystr.IndexOf(theslash) < 0)
+                    return false;
                 Testmonth = mystr.Substring(0, mystr.IndexOf(theslash));
-                // A month that is not numeric makes Convert.ToInt16 throw instead of returning
-                // false.
-                if (Testmonth.Length != 2 || Convert.ToInt16(Testmonth) > 12)
+                if (Testmonth.Length != 2 || !short.TryParse(Testmonth, out number) || number > 12)
                 {
                     return false;
                 }
                 mystr = mystr.Substring(mystr.IndexOf(theslash) + 1);
                 Testday = mystr;
-                if (Testday.Length != 2 || Convert.ToInt16(Testday) > 31)
+                if (Testday.Length != 2 || !short.TryParse(Testday, out number) || number > 31)
                 {
                     return false;
                 }

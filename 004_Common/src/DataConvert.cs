@@ -25,9 +25,9 @@ namespace Common
                 DataRow dataRow = dt.NewRow();
                 foreach (PropertyInfo propertyInfo in typeof(T).GetProperties())
                 {
-                    // Nullable properties become columns of their underlying type. A null value
-                    // here goes into the row as given.
-                    dataRow[propertyInfo.Name] = propertyInfo.GetValue(model, null);
+                    // Nullable properties become columns of their underlying type; a null value
+                    // goes into the row as DBNull.
+                    dataRow[propertyInfo.Name] = propertyInfo.GetValue(model, null) ?? DBNull.Value;
                 }
                 dt.Rows.Add(dataRow);
             }

@@ -63,9 +63,9 @@ namespace Common
         /// </summary>
         private bool CompareType<T>(T oneT, T twoT)
         {
-            // A null on either side counts as not equal, even when both are null.
+            // A null on one side only counts as not equal; two nulls are equal.
             if (oneT == null || twoT == null)
-                return false;
+                return oneT == null && twoT == null;
             Boolean result = true;
             Type myType = oneT.GetType();
             Type myTwoType = twoT.GetType();
@@ -395,9 +395,7 @@ namespace Common
         private static void SetControlInitializationToolStrip(Control c, Byte formState)
         {
             ToolStrip toolStrip = c as ToolStrip;
-            // The loop variable is typed ToolStripButton, so any other kind of item on the strip
-            // throws InvalidCastException.
-            foreach (ToolStripButton tsb in toolStrip.Items)
+            foreach (ToolStripItem tsb in toolStrip.Items)
             {
                 switch (formState)
                 {

@@ -6,8 +6,7 @@ namespace Common
     {
         /// <summary>
         /// Appends to the file c:\tempWMS\txt (no extension), creating the folder first. The entry
-        /// is date-stamped only, with fields joined by "&lt;br&gt;". A null Source or StackTrace
-        /// makes Trim throw here.
+        /// is date-stamped only, with fields joined by "&lt;br&gt;".
         /// </summary>
         public static void WriteErrLog(Exception ex)
         {
@@ -17,14 +16,14 @@ namespace Common
             {
                 d.Create();
             }
-            // An exception before Dispose leaves the file handle open until collected.
-            System.IO.StreamWriter sw = new System.IO.StreamWriter("c:\\tempWMS\\txt", true);
-            sw.WriteLine("{0}", DateTime.Now.ToString("yyyy.MM.dd"));
-            msg = ex.Message.Trim() + "<br>" + ex.Source.Trim() + "<br>" + ex.TargetSite + "<br>" + ex.StackTrace.Trim();
-            sw.WriteLine(msg);
-            sw.WriteLine("-----------------------------------------------------------");
-            sw.Flush();
-            sw.Dispose();
+            using (System.IO.StreamWriter sw = new System.IO.StreamWriter("c:\\tempWMS\\txt", true))
+            {
+                sw.WriteLine("{0}", DateTime.Now.ToString("yyyy.MM.dd"));
+                msg = ex.Message.Trim() + "<br>" + ex.Source?.Trim() + "<br>" + ex.TargetSite + "<br>" + ex.StackTrace?.Trim();
+                sw.WriteLine(msg);
+                sw.WriteLine("-----------------------------------------------------------");
+                sw.Flush();
+            }
             d = null;
         }
 

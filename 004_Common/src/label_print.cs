@@ -146,7 +146,7 @@ namespace Common
             {
                 return "没有可打印数据！";
             }
-            string qty_str = "";
+            string[] qty_str = new string[ds.Tables[0].Rows.Count];
             // Only units other than 箱, 袋 and 包装 get the layer/bundle/piece breakdown. For those
             // three units the raw qty is printed as is.
             if (ds.Tables[0].Rows[0]["PackingUnit"].ToString().Trim() != "箱" && ds.Tables[0].Rows[0]["PackingUnit"].ToString().Trim() != "袋" && ds.Tables[0].Rows[0]["PackingUnit"].ToString().Trim() != "包装")
@@ -172,26 +172,29 @@ namespace Common
                 string PiecesQty = ds1.Tables[0].Rows[0]["PiecesQty"].ToString();
                 string PiecesUnit = ds1.Tables[0].Rows[0]["PiecesUnit"].ToString();
 
-                // Breakdown example: qty 1000 with PiecesQty 20 and BundleQty 8 gives 50 packs and
-                // 0 loose pieces, then 6 layers and 2 bundles left over, so the label reads
-                // "6<LayerUnit>X8<BundleUnit>X20<PiecesUnit>+2<BundleUnit>=1000". A PiecesQty or
-                // BundleQty of zero makes these divisions throw before printing starts.
-                int packNO = CommFunc.ConvertDBNullToInt32(ds.Tables[0].Rows[0]["qty"].ToString().Trim()) / CommFunc.ConvertDBNullToInt32(PiecesQty);//总包数
-                int packQty = CommFunc.ConvertDBNullToInt32(ds.Tables[0].Rows[0]["qty"].ToString().Trim()) % CommFunc.ConvertDBNullToInt32(PiecesQty);
-
-                int LayerNo = packNO / CommFunc.ConvertDBNullToInt32(ds1.Tables[0].Rows[0]["BundleQty"].ToString());//总层数
-                int BundleNo = packNO % CommFunc.ConvertDBNullToInt32(ds1.Tables[0].Rows[0]["BundleQty"].ToString());//层余数
-
-                string qty_str1 = "";
-                if (BundleNo != 0)
+                // Each row gets the breakdown of its own qty. Example: qty 1000 with PiecesQty 20 and
+                // BundleQty 8 gives 50 packs and 0 loose pieces, then 6 layers and 2 bundles left
+                // over, so the label reads "6<LayerUnit>X8<BundleUnit>X20<PiecesUnit>+2<BundleUnit>=1000".
+                // A PiecesQty or BundleQty of zero makes these divisions throw before printing starts.
+                for (int r = 0; r < ds.Tables[0].Rows.Count; r++)
                 {
-                    qty_str1 = "+" + BundleNo.ToString() + BundleUnit;
+                    int packNO = CommFunc.ConvertDBNullToInt32(ds.Tables[0].Rows[r]["qty"].ToString().Trim()) / CommFunc.ConvertDBNullToInt32(PiecesQty);//总包数
+                    int packQty = CommFunc.ConvertDBNullToInt32(ds.Tables[0].Rows[r]["qty"].ToString().Trim()) % CommFunc.ConvertDBNullToInt32(PiecesQty);
+
+                    int LayerNo = packNO / CommFunc.ConvertDBNullToInt32(ds1.Tables[0].Rows[0]["BundleQty"].ToString());//总层数
+                    int BundleNo = packNO % CommFunc.ConvertDBNullToInt32(ds1.Tables[0].Rows[0]["BundleQty"].ToString());//层余数
+
+                    string qty_str1 = "";
+                    if (BundleNo != 0)
+                    {
+                        qty_str1 = "+" + BundleNo.ToString() + BundleUnit;
+                    }
+                    if (packQty != 0)
+                    {
+                        qty_str1 = qty_str1 + "+" + packQty.ToString() + PiecesUnit;
+                    }
+                    qty_str[r] = LayerNo.ToString() + LayerUnit + "X" + BundleQty + BundleUnit + "X" + PiecesQty + PiecesUnit + qty_str1 + "=" + ds.Tables[0].Rows[r]["qty"].ToString().Trim();
                 }
-                if (packQty != 0)
-                {
-                    qty_str1 = qty_str1 + "+" + packQty.ToString() + PiecesUnit;
-                }
-                qty_str = LayerNo.ToString() + LayerUnit + "X" + BundleQty + BundleUnit + "X" + PiecesQty + PiecesUnit + qty_str1 + "=" + ds.Tables[0].Rows[0]["qty"].ToString().Trim();
 
             }
 
@@ -241,7 +244,7 @@ namespace Common
                     // first row's unit rule.
                     if (ds.Tables[0].Rows[0]["PackingUnit"].ToString().Trim() != "箱" && ds.Tables[0].Rows[0]["PackingUnit"].ToString().Trim() != "袋" && ds.Tables[0].Rows[0]["PackingUnit"].ToString().Trim() != "包装")
                     {
-                        btFormat.SubStrings["Qty"].Value = qty_str;
+                        btFormat.SubStrings["Qty"].Value = qty_str[i];
                     }
                     else
                     {

@@ -60,7 +60,7 @@ namespace DAL
                     cmdList.Add(new DBUtility.CommandInfo(strSql1.ToString(), parameters1));
 
                     //r2表
-                    DataRow[] sonRow = _ds.Tables["xy_r2"].Select("ledger='" + dr["code"].ToString() + "'");
+                    DataRow[] sonRow = _ds.Tables["xy_r2"].Select("ledger='" + dr["code"].ToString().Replace("'", "''") + "'");
                     foreach (DataRow drSon in sonRow)
                     {
                         if (drSon["del"] == null || drSon["del"].ToString() == "0")

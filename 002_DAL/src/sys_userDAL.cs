@@ -490,6 +490,7 @@ namespace DAL
                     keyModel.dept = Common.CommFunc.ConvertDBNullToString(dr["dept"]);
                     keyModel.passwd = Common.CommFunc.ConvertDBNullToString(dr["passwd"]);
                     keyModel.team = Common.CommFunc.ConvertDBNullToString(dr["team"]);               
+                    keyModel.accp = Common.CommFunc.ConvertDBNullToInt32(dr["accp"]);
                     keyModel.def_dir = Common.CommFunc.ConvertDBNullToString(dr["def_dir"]);
                     keyModel.bup_dir = Common.CommFunc.ConvertDBNullToString(dr["bup_dir"]);
                     keyModel.email = Common.CommFunc.ConvertDBNullToString(dr["email"]);

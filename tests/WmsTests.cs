@@ -153,6 +153,12 @@ namespace Tests
             Left.LoadTreeView();
             DoubleClick("带参数");
             Assert.Equal("W1", main.P_DockPanel.Contents.OfType<ParaScreen>().Single().Para);
+
+            // An entry whose program is not registered opens nothing.
+            DbHelperSQL.ExecuteSql("insert into sys_menu(menu_id, menu_text, p_menuid, order_id, prog_code, privi_code) values (21, '无程序', 4, 10, 'NoSuch', '')");
+            Left.LoadTreeView();
+            DoubleClick("无程序");
+            Assert.Equal(4, main.P_DockPanel.Contents.Count);
         }
 
         private void Maintain(string node, string item, Action<FormMenuAdd> fill)

@@ -231,6 +231,10 @@ namespace WMS
 
             sys_programBLL programBLL = new sys_programBLL();
             sys_programModel model = programBLL.GetModel(progId);
+            if (model == null)
+            {
+                return;
+            }
             if (string.IsNullOrEmpty(model.namespace_.Trim()))
             {
                 MessageBox.Show("程序的命名空间为空，不能运行！", "系统提示",
@@ -261,9 +265,9 @@ namespace WMS
             if (curTreeNode != null)
             {
                 sys_menuModel sysMenu = this.sysmenuBLL.GetModel(Int32.Parse(curTreeNode.Name));
-                // This counts nodes in the tree, not rows in the table, and the tree is filtered
-                // for users other than SYSADMIN.
-                if (curTreeNode.Nodes.Count > 0)
+                // The tree is filtered for users other than SYSADMIN, so child rows in the table
+                // count as well as the nodes shown.
+                if (curTreeNode.Nodes.Count > 0 || this.sysmenuBLL.GetModelListALL().Exists(m => m.p_menuid == Int32.Parse(curTreeNode.Name)))
                 {
                     MessageBox.Show("该菜单项还有子菜单，不能删除！", "系统提示",
                                      MessageBoxButtons.OK, MessageBoxIcon.Warning);

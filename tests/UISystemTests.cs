@@ -70,7 +70,7 @@ namespace Tests
             {
                 Ui.Click(form, "but_look");
             }
-            Assert.Equal(new[] { "编码", "程序名称", "申请人", "设计人" }, headers);
+            Assert.Equal(new[] { "编码", "程序名称", "设计人", "申请人" }, headers);
             Assert.Equal(new[] { 100, 150, 100, 100 }, widths);
             Assert.Equal("ZT2", Code);
             Assert.Equal("测试二", Ui.Get<TextBox>(form, "txt_descr").Text);
@@ -130,12 +130,10 @@ namespace Tests
                 Assert.Equal(2, new BLL.sys_programBLL().GetModel("ZT8").form_report);
                 Assert.NotNull(new BLL.sys_programBLL().GetModel("ZT9"));
 
-                // The navigator turns its move buttons off before the delete runs, so the
-                // deleted record stays on screen.
                 ui.Answer(DialogResult.OK);
                 Ui.Click(form, "but_del");
                 Assert.Null(new BLL.sys_programBLL().GetModel("ZT8"));
-                Assert.Equal("ZT8", Code);
+                Assert.NotNull(new BLL.sys_programBLL().GetModel(Code));
             }
             Assert.Equal(new[] { "添加成功！", "修改成功！", "添加成功！", "确定删除此用户吗?", "刪除成功!" }, ui.Messages);
         }
@@ -152,14 +150,42 @@ namespace Tests
                 Ui.Get<TextBox>(form, "txt_code").Text = "ZT7";
                 Ui.Get<TextBox>(form, "txt_descr").Text = "";
                 Ui.Click(form, "but_save");
+                Ui.Get<TextBox>(form, "txt_descr").Text = "无类别";
+                Ui.Click(form, "but_save");
                 Ui.Click(form, "but_back");
                 Ui.Click(form, "but_edit");
                 Ui.Get<TextBox>(form, "txt_descr").Text = "";
                 Ui.Click(form, "but_save");
             }
-            Assert.Equal(new[] { "编码不能为空!", "名称不能为空!", "名称不能为空!" }, ui.Messages);
+            Assert.Equal(new[] { "编码不能为空!", "名称不能为空!", "form_report不能為空", "名称不能为空!" }, ui.Messages);
+            Assert.True(Ui.Get<ToolStripButton>(form, "but_save").Enabled);
             Assert.Null(new BLL.sys_programBLL().GetModel("ZT7"));
             Assert.False(DbHelperSQL.Exists("select count(*) from sys_program where descr=''"));
+        }
+
+        [Fact]
+        public void OpensOnAnEmptyRegistryReadyToAdd()
+        {
+            DataTable saved = DbHelperSQL.Query("select * from sys_program").Tables[0];
+            DbHelperSQL.ExecuteSql("delete from sys_program");
+            try
+            {
+                using (var empty = new A1004())
+                {
+                    empty.Show();
+                    Ui.Pump();
+                    Assert.True(Ui.Get<ToolStripButton>(empty, "but_save").Enabled);
+                    Assert.False(Ui.Get<ToolStripButton>(empty, "but_look").Enabled);
+                    empty.Close();
+                }
+            }
+            finally
+            {
+                string[] columns = saved.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray();
+                foreach (DataRow r in saved.Rows)
+                    DbHelperSQL.ExecuteSql("insert into sys_program(" + string.Join(",", columns) + ") values (@" + string.Join(",@", columns) + ")",
+                        columns.Select(c => new System.Data.SqlClient.SqlParameter("@" + c, r[c])).ToArray());
+            }
         }
     }
 
@@ -178,6 +204,13 @@ namespace Tests
                 browse.Show();
                 DataGridView grid = Ui.Get<DataGridView>(browse, "dgv1");
                 Assert.Equal(new[] { "code", "descr", "remark" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                browse.Close();
+            }
+            // With a column string, an empty table opens too.
+            using (var browse = new A1002B { dt = dt.Clone(), brStr = "code=编码:100" })
+            {
+                browse.Show();
+                Assert.Equal(0, Ui.Get<DataGridView>(browse, "dgv1").Rows.Count);
                 browse.Close();
             }
         }
@@ -235,6 +268,15 @@ namespace Tests
                 Assert.Same(Ui.Get<ToolStrip>(form, "toolStrip1"), Ui.Get<ToolStripButton>(form, "but_find").Owner);
                 using (new Ui().Dialog(d =>
                 {
+                    Ui.Get<DataGridView>(d, "liudgv1").ClearSelection();
+                    d.Close();
+                }))
+                {
+                    Ui.Click(form, "but_find");
+                }
+                Assert.False(Ui.Get<ToolStripButton>(form, "but_edit").Enabled);
+                using (new Ui().Dialog(d =>
+                {
                     DataGridView grid = Ui.Get<DataGridView>(d, "liudgv1");
                     DataGridViewRow clerk = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString().Trim() == "CLERK");
                     grid.ClearSelection();
@@ -261,7 +303,8 @@ namespace Tests
                 Assert.Equal(new[] { "ZR1 1000", "ZR2 1100" }, Rights());
 
                 CheckState[] shown = null;
-                using (new Ui().Dialog(d =>
+                string[] kept = null;
+                Ui ui = new Ui().Dialog(d =>
                 {
                     DataGridView grid = Ui.Get<DataGridView>(d, "dgv1");
                     Assert.Equal(new[] { "ZR1", "ZR2" }, new[] { grid.Rows[0].Cells["code"].Value, grid.Rows[1].Cells["code"].Value });
@@ -269,11 +312,20 @@ namespace Tests
                     Tick(d, "ZR1", "read_");
                     Tick(d, "ZR2", "write_");
                     Assert.Equal(CheckState.Unchecked, Painted(grid.Rows[1].Cells["write_"]));
+                    // A save whose insert is refused keeps the old rights, and the next save works.
+                    DbHelperSQL.ExecuteSql("alter table sys_role_prog add constraint refuse_zr2 check (prog_id <> 'ZR2' or write_ = 1)");
                     Save(d);
-                }))
+                    DbHelperSQL.ExecuteSql("alter table sys_role_prog drop constraint refuse_zr2");
+                    kept = Rights();
+                    Save(d);
+                    d.Close();
+                });
+                using (ui)
                 {
                     Ui.Click(form, "but_edit");
                 }
+                Assert.StartsWith("保存错误:", ui.Messages.Single());
+                Assert.Equal(new[] { "ZR1 1000", "ZR2 1100" }, kept);
                 Assert.Equal(new[] { CheckState.Checked, CheckState.Checked, CheckState.Unchecked }, shown);
                 Assert.Equal(new[] { "ZR2 1000" }, Rights());
                 form.Close();

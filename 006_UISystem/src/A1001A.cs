@@ -138,20 +138,23 @@ namespace UISystem
             {
                 try
                 {
-                    // Rights are replaced wholesale: all of the role's rows are deleted, then one
-                    // row is inserted per program with any flag set.
+                    // Rights are replaced wholesale in one transaction: all of the role's rows are
+                    // deleted, then one row is inserted per program with any flag set. A failure
+                    // leaves the transaction uncommitted, and closing the connection rolls it back.
                     string sql = "delete from sys_role_prog where role_code=@role_code";
                     SqlCommand cmd = new SqlCommand(sql, conn);
                     // The delete keys on the trimmed code read back into xy_r1, while the inserts
                     // use role as passed in.
                     cmd.Parameters.AddWithValue("@role_code", ds.Tables["xy_r1"].Rows[0]["role_code"].ToString().Trim());
                     conn.Open();
+                    cmd.Transaction = conn.BeginTransaction();
                     cmd.ExecuteNonQuery();
 
                     // Dropping descr shifts the columns so indexes 0-4 are prog_id, read_, write_,
                     // delete_, approve. The insert names no columns and relies on sys_role_prog
-                    // having that order after the role.
-                    ds.Tables["xy_r2"].Columns.Remove("descr");
+                    // having that order after the role. A save that failed has dropped it already.
+                    if (ds.Tables["xy_r2"].Columns.Contains("descr"))
+                        ds.Tables["xy_r2"].Columns.Remove("descr");
                     // Programs with no right get no row; on load, isnull turns their absence back
                     // into 0.
                     var rows = ds.Tables["xy_r2"].Select("read_<>0 or write_<>0 or delete_<>0 or approve<>0");
@@ -175,6 +178,7 @@ namespace UISystem
                             throw new Exception(ex.Message,ex);
                         }
                     }
+                    cmd.Transaction.Commit();
 
                     //表示更新成功
                     this.Close();

@@ -127,8 +127,9 @@ namespace UISystem
 
         private void A1001B_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Runs on every close, Escape included, and needs a selected row; with no rows,
-            // SelectedRows[0] throws.
+            // Runs on every close, Escape included; with no row selected it leaves the role as it was.
+            if (liudgv1.SelectedRows.Count == 0)
+                return;
             a10001.vkey = liudgv1.SelectedRows[0].Cells[0].Value.ToString();
             a10001.rRest();
             a10001.rRut();

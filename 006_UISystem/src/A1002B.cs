@@ -132,9 +132,9 @@ namespace UISystem
                         zHeight = 20;
                     }
                     this.Location = new System.Drawing.Point(zWidth / 2, zHeight / 2);
-                    // RowCurr must be below the row count of dt, or the indexer throws; an empty
-                    // table always fails here.
-                    dgv1.CurrentCell = dgv1.Rows[RowCurr].Cells[0];
+                    // A RowCurr past the rows, as in an empty table, leaves the current cell alone.
+                    if (RowCurr < dgv1.Rows.Count)
+                        dgv1.CurrentCell = dgv1.Rows[RowCurr].Cells[0];
                 }
                 catch (Exception ex)
                 {

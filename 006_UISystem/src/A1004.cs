@@ -123,7 +123,8 @@ namespace UISystem
         //导航键
         private void NavigatorRecord(NavigatorButtonEnum buttonEnum, bool isInit)
         {
-            programModel = programBLL.GetNavigatorKeyValue(buttonEnum, programModel);
+            // With no record there the key is empty, so an empty table opens ready to add.
+            programModel = programBLL.GetNavigatorKeyValue(buttonEnum, programModel) ?? new sys_programModel { code = "" };
         }
 
         /// <summary>
@@ -186,7 +187,7 @@ namespace UISystem
             }
             frm.dt = tbl1;
             // Column list as field=caption:width entries separated by commas.
-            frm.brStr = "code=编码:100,descr=程序名称:150,design_by=申请人:100,Apply_by=设计人:100";
+            frm.brStr = "code=编码:100,descr=程序名称:150,design_by=设计人:100,Apply_by=申请人:100";
             frm.ShowDialog();
 
             // The returned row index is used without a range check, so the browse form must always
@@ -274,11 +275,14 @@ namespace UISystem
             if (MessageBox.Show("确定删除此用户吗?", "系统提示", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)              //刪除
             {
                 programBLL.Delete(programModel.code);
-                // Moves forward only when a next record exists; otherwise the deleted record's
-                // values stay on screen.
+                // Moves forward when a next record exists; otherwise it reloads from the first.
                 if (bindingNavigatorMoveNextItem.Enabled == true)
                 {
                     bindingNavigatorMoveNextItem_Click(sender, e);
+                }
+                else
+                {
+                    A1004_Load(sender, e);
                 }
                 FormFunc.ShowInfoBox("刪除成功!");
             }
@@ -371,9 +375,8 @@ namespace UISystem
                 }
                 else
                 {
-                    // The message does not return, so the add goes ahead with whatever form_report
-                    // the model held from the record shown before.
                     FormFunc.ShowInfoBox("form_report不能為空");
+                    return;
                 }
                 programModel.type =CommFunc.ConvertDBNullToString(ComboBox1.SelectedValue);
                 // Only the date part is stored; the pickers default to 1900-01-01.
@@ -390,9 +393,6 @@ namespace UISystem
             }
             if (vAct == "EDIT")
             {
-                // The toolbar is locked before validation, so an empty name returns with every
-                // toolbar button still disabled.
-                setbutton(false);
                 programModel.code = code;
                 programModel.descr = descr;
                 if (txt_descr.Text == "")
@@ -401,6 +401,8 @@ namespace UISystem
                     txt_descr.Focus();
                     return;
                 }
+                // The toolbar is locked once the name is valid, so a refused save stays editable.
+                setbutton(false);
                 programModel.namespace_ = namespace_;
                 programModel.apply_by = apply_by;
                 programModel.remark = remark;

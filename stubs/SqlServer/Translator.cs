@@ -280,6 +280,7 @@ public class Translator
         }
         if (word.Is("set") && first.Is("update") && !has("set")) return false;
         if (word.Is("set") && first.Is("declare")) return false;
+        if (word.Is("drop") && first.Is("alter")) return false;
         return true;
     }
 

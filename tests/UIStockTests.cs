@@ -93,7 +93,18 @@ namespace Tests
                     Assert.Equal("2.5mm", dialog.guige.Text);
                     dialog.textEdit4.Text = "D9";
                     dialog.DialogResult = DialogResult.OK;
-                });
+                })
+                // A key that exists already is refused, by add and by an unchanged copy.
+                .Dialog(d =>
+                {
+                    var dialog = (S1004A)d;
+                    dialog.textEdit1.Text = "G2";
+                    dialog.textEdit4.Text = "D2";
+                    foreach (TextEdit quantity in new[] { dialog.textEdit5, dialog.textEdit6, dialog.textEdit7, dialog.textEdit8, dialog.textEdit9, dialog.textEdit11, dialog.textEdit13 })
+                        quantity.Text = "1";
+                    dialog.DialogResult = DialogResult.OK;
+                })
+                .Dialog(d => d.DialogResult = DialogResult.OK);
             using (ui)
             {
                 Ui.Click(form, "but_Add");
@@ -102,8 +113,11 @@ namespace Tests
                 Ui.Click(form, "but_Edit");
                 Select(0);
                 Ui.Click(form, "but_copy");
+                Ui.Click(form, "but_Add");
+                Select(0);
+                Ui.Click(form, "but_copy");
             }
-            Assert.Equal(new[] { "添加成功", "修改成功！", "添加成功" }, ui.Messages);
+            Assert.Equal(new[] { "添加成功", "修改成功！", "添加成功", "添加失败", "添加失败" }, ui.Messages);
             DataRow added = DbHelperSQL.Query("select * from BaseSet where cInvCode='G3'").Tables[0].Rows[0];
             Assert.Equal(12.5m, added["WeiShu"]);
             Assert.Equal("袋", added["PackingUnit"]);
@@ -182,13 +196,13 @@ namespace Tests
                 "insert into sys_role_prog(role_code, prog_id, read_, write_, delete_, approve) values ('CLERK1', 'S1004', 1, 0, 0, 0)");
             SysComm.sys_uid = "U_S1004";
             form.rRut();
-            foreach (string b in new[] { "but_Add", "but_Edit", "but_copy", "but_Input", "but_Delete" })
+            foreach (string b in new[] { "but_Add", "but_Edit", "but_copy", "but_Input", "but_Delete", "toolStripButton1" })
                 Assert.False(Ui.Get<ToolStripButton>(form, b).Enabled, b);
             Assert.True(Ui.Get<ToolStripButton>(form, "but_exit").Enabled);
-            Assert.True(Ui.Get<ToolStripButton>(form, "toolStripButton1").Enabled);
             DbHelperSQL.ExecuteSql("update sys_role_prog set write_=1 where role_code='CLERK1'");
             form.rRut();
             Assert.True(Ui.Get<ToolStripButton>(form, "but_Add").Enabled);
+            Assert.True(Ui.Get<ToolStripButton>(form, "toolStripButton1").Enabled);
             Assert.False(Ui.Get<ToolStripButton>(form, "but_Delete").Enabled);
             DbHelperSQL.ExecuteSql("delete from sys_role_prog where role_code='CLERK1'");
         }
@@ -237,6 +251,7 @@ namespace Tests
             Scan("IP1", true);
             Assert.Contains("此标签条码为： CT1", Label);
             Assert.Contains("此标签数量为： 20.0000", Label);
+            Assert.Contains("此标签内有 2 个小包装", Label);
 
             Ui ui = new Ui();
             using (ui)
@@ -258,6 +273,11 @@ namespace Tests
                 Ui.Click(form, "but_set");
                 Assert.Contains("剩余数量为：12.0000", Label);
                 Ui.Click(form, "but_set");
+                Ui.Get<CheckEdit>(form, "checkEdit1").Checked = true;
+                Ui.Get<TextEdit>(form, "textEdit1").Text = "IP1";
+                Ui.Click(form, "but_set");
+                Assert.Contains("此标签内有 2 个小包装", Label);
+                Ui.Get<CheckEdit>(form, "checkEdit1").Checked = false;
                 Ui.Get<TextEdit>(form, "textEdit1").Text = "NONE";
                 Ui.Click(form, "but_set");
             }
@@ -265,6 +285,7 @@ namespace Tests
             {
                 "确定要补打 CT1 此标签吗？", "打印成功",
                 "确定要补打 CT1 此标签吗？", "补打次数超过允许补打的次数，不能补打！",
+                "确定要补打 IP1 此标签吗？", "补打次数超过允许补打的次数，不能补打！",
                 "确定要补打 NONE 此标签吗？", "此条码不存在，请重新扫描", "没有可打印数据！"
             }, ui.Messages);
             Assert.Contains("  BarCode=CT1\n", File.ReadAllText(Log));
@@ -312,7 +333,7 @@ namespace Tests
             Assert.Equal(30m, Shown.Rows[1]["数量"]);
             Assert.Equal("37", Footer.Cells["数量"].Value);
             Assert.Equal("3.7000", Footer.Cells["重量"].Value);
-            Assert.Equal("合计：", Footer.Cells["包装类型"].Value);
+            Assert.Equal("合计：2", Footer.Cells["包装类型"].Value);
 
             DataGridView main = Ui.Get<DataGridView>(Grid, "grid");
             main.CurrentCell = main.Rows[1].Cells[0];
@@ -330,7 +351,16 @@ namespace Tests
             Ui.Click(form, "toolStripButton4");
             Assert.Equal(new[] { "BX1" }, Shown.AsEnumerable().Select(r => r["外包装条码"]));
             Assert.Equal(20m, Shown.Rows[0]["数量"]);
+
+            // A package whose barcodes were made on different days has a row for each day.
+            DbHelperSQL.ExecuteSql(AnotherDay);
+            Ui.Get<TextEdit>(form, "barcode").Text = "";
+            Ui.Click(form, "toolStripButton4");
+            Assert.Equal(2, Shown.Select("外包装条码='BX1'").Length);
         }
+
+        private const string AnotherDay = "insert into Stock(BarCode, mBarCode, MoCode, Demandcode, cCusCode, cInvCode, cWhCode, Batch, qty, s_Qty, Weight, s_Weight, status, create_dt, PackingUnit, location) " +
+            "values ('PX3', 'BX1', 'MO1', 'DM3', 'C3', 'I3', 'W1', 'B1', 4, 4, 0.4, 0.4, '已入库', '2026-05-04 08:00', '箱', 'L1')";
 
         [Fact]
         public void SummaryQueryAndExport()
@@ -357,6 +387,10 @@ namespace Tests
                 Assert.Equal(25, sheet.GetRow(1).GetCell(8).NumericCellValue);
                 Assert.Null(sheet.GetRow(2));
             }
+
+            DbHelperSQL.ExecuteSql(AnotherDay);
+            Ui.Click(form, "toolStripButton1");
+            Assert.Equal(34m, Shown.Rows.Cast<DataRow>().Single()["数量"]);
         }
 
         [Fact]
@@ -368,6 +402,20 @@ namespace Tests
                 DataTable shown = (DataTable)Ui.Get<GridControl>(items, "gridControl1").DataSource;
                 DataRow row = shown.Rows.Cast<DataRow>().Single();
                 Assert.Equal(new object[] { "NEW1", 5m, 1 }, new[] { row["外包装条码"], row["数量"], row["箱内包装数"] });
+                items.Close();
+            }
+            // A package made over two days has a row for each, and each shows its pieces.
+            DbHelperSQL.ExecuteSql("insert into Stock(BarCode, mBarCode, MoCode, Batch, qty, status, create_dt, PackingUnit) values " +
+                "('NP1', 'NB1', 'MO3', 'B2', 1, '待入库', '2026-05-03', '箱'), ('NP2', 'NB1', 'MO3', 'B2', 2, '待入库', '2026-05-04', '箱')");
+            using (var items = new _3001A("MO3", "B2"))
+            {
+                items.Show();
+                GridControl grid = Ui.Get<GridControl>(items, "gridControl1");
+                Assert.Equal(2, ((DataTable)grid.DataSource).Select("外包装条码='NB1'").Length);
+                DataGridView main = Ui.Get<DataGridView>(grid, "grid");
+                main.CurrentCell = main.Rows.Cast<DataGridViewRow>().First(r => r.Cells["外包装条码"].Value.ToString() == "NB1").Cells[0];
+                DataGridView pieces = Ui.Get<List<KeyValuePair<GridLevelNode, DataGridView>>>(grid, "levels")[0].Value;
+                Assert.Equal(new[] { "NP1", "NP2" }, pieces.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["条码"].Value).OrderBy(c => c));
                 items.Close();
             }
         }

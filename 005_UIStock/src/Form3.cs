@@ -435,8 +435,9 @@ namespace UIStock
 					Thread.Sleep(1000);
 				}
 				// Clearing the flag here keeps the later ticks in the same matching minute from
-				// starting the downloader again.
+				// starting the downloader again; the caption offers to arm it again.
 				setautodownload = false;
+				BTstartTimerdownload.Text = "启动定时下载";
 			}
 		}
 	}

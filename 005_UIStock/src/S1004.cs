@@ -666,16 +666,18 @@ namespace UIStock
             this.but_Delete.Enabled = true;
             this.but_Input.Enabled = true;
             this.but_copy.Enabled = true;
+            this.toolStripButton1.Enabled = true;
 
             sys_role_progModel = sys_role_prog.CheckUserPrivilage(SysComm.sys_uid, "S1004");
-            // Without write rights, add, edit, copy and the export button (but_Input) are
-            // disabled. The import button is not changed here.
+            // Without write rights, add, edit, copy, the import button (toolStripButton1) and the
+            // export button (but_Input) are disabled.
             if (sys_role_progModel.write_ == 0)
             {
                 this.but_Edit.Enabled = false;
                 this.but_Add.Enabled = false;
                 this.but_Input.Enabled = false;
                 this.but_copy.Enabled = false; 
+                this.toolStripButton1.Enabled = false;
             }
             // Without delete rights, only the delete button is disabled.
             if (sys_role_progModel.delete_ == 0)
@@ -712,8 +714,16 @@ namespace UIStock
                 string strSql = "insert into BaseSet([cInvCode],[Demandcode],[WeiShu],[StandardQty],[BoxQty],[SparesQty],[PackingUnit],[LayerQty],[LayerUnit],[BundleQty],[BundleUnit],[PiecesQty],[PiecesUnit],[SparesUnit],[SparesCondition],[guige]) \r\n                    values(@cInvCode,@Demandcode,@WeiShu,@StandardQty,@BoxQty,@SparesQty,@PackingUnit,@LayerQty,@LayerUnit,@BundleQty,@BundleUnit,@PiecesQty,@PiecesUnit,@SparesUnit,@SparesCondition,@guige)";
 
                 // ExecuteSql returns the affected row count; only a count above zero is reported
-                // as success and reloads the grid.
-                int i = DbHelperSQL.ExecuteSql(strSql, parameters);
+                // as success and reloads the grid. A refused insert, such as a key that exists,
+                // is reported as a failure.
+                int i = 0;
+                try
+                {
+                    i = DbHelperSQL.ExecuteSql(strSql, parameters);
+                }
+                catch (SqlException)
+                {
+                }
                 if (i > 0)
                 {
                     MessageBox.Show("添加成功");
@@ -897,7 +907,14 @@ namespace UIStock
                     string strSql2 = (@"insert into BaseSet([cInvCode],[Demandcode],[WeiShu],[StandardQty],[BoxQty],[SparesQty],[PackingUnit],[LayerQty],[LayerUnit],[BundleQty],[BundleUnit],[PiecesQty],[PiecesUnit],[SparesUnit],[SparesCondition],[guige]) 
                     values(@cInvCode,@Demandcode,@WeiShu,@StandardQty,@BoxQty,@SparesQty,@PackingUnit,@LayerQty,@LayerUnit,@BundleQty,@BundleUnit,@PiecesQty,@PiecesUnit,@SparesUnit,@SparesCondition,@guige)");
 
-                    int i = DbHelperSQL.ExecuteSql(strSql2, parameters1);
+                    int i = 0;
+                    try
+                    {
+                        i = DbHelperSQL.ExecuteSql(strSql2, parameters1);
+                    }
+                    catch (SqlException)
+                    {
+                    }
                     if (i > 0)
                     {
                         MessageBox.Show("添加成功");

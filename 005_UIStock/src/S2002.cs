@@ -74,10 +74,8 @@ namespace UIStock
                             // appears, but barcode stays empty.
                             if (ds1.Tables[0].Rows.Count > 0)
                             {
-                                // This counts rows whose mbarcode equals the scanned inner-pack
-                                // code, not the carton's code, so the inner-pack count is taken
-                                // against the scanned code.
-                                System.Data.DataSet ds2 = DBUtility.DbHelperSQL.Query( "select count(*) from Stock where mbarcode='" + this.textEdit1.Text.Trim().Replace("'", "''") + "'");
+                                // The inner packs counted are those of the carton shown.
+                                System.Data.DataSet ds2 = DBUtility.DbHelperSQL.Query( "select count(*) from Stock where mbarcode='" + ds.Tables[0].Rows[0]["mbarcode"].ToString().Replace("'", "''") + "'");
 
                                 // The carton's barcode, not the scanned one, is what a later print
                                 // would use.
@@ -160,7 +158,7 @@ namespace UIStock
 
                             if (ds1.Tables[0].Rows.Count > 0)
                             {
-                                System.Data.DataSet ds2 = DBUtility.DbHelperSQL.Query("select count(*) from Stock where mbarcode='" + this.textEdit1.Text.Trim().Replace("'", "''") + "'");
+                                System.Data.DataSet ds2 = DBUtility.DbHelperSQL.Query("select count(*) from Stock where mbarcode='" + ds.Tables[0].Rows[0]["mbarcode"].ToString().Replace("'", "''") + "'");
 
                                 this.barcode = ds1.Tables[0].Rows[0]["barcode"].ToString();
                                 this.label1.Text = "此标签条码为： " + ds1.Tables[0].Rows[0]["barcode"].ToString() + Environment.NewLine;

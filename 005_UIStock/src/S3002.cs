@@ -168,10 +168,9 @@ namespace UIStock
                 ds.Tables["dt2"].Columns["货架"]};
                     // Relation "明细" matches the name of the first child level in the designer
                     // tree, so the grid shows dt2 under each dt1 package row. Parent keys are
-                    // warehouse, package barcode and shelf. If a dt2 row has no parent with the
-                    // same three values, Add throws, because it builds a foreign key constraint by
-                    // default.
-                    ds.Relations.Add("明细", columns, columns1);
+                    // warehouse, package barcode and shelf; a package made over several days has a
+                    // dt1 row for each day, so the relation builds no constraints.
+                    ds.Relations.Add("明细", columns, columns1, false);
             // Clearing the columns makes the main view rebuild them from the new table. The
             // summary columns are then looked up by their alias, so renaming an alias in the SQL
             // breaks these lines.
@@ -182,9 +181,7 @@ namespace UIStock
             dgv1.Columns["重量"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
             dgv1.Columns["重量"].SummaryItem.DisplayFormat = "{0:0.0000}";
             dgv1.Columns["包装类型"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Count;
-            // The format string holds no placeholder, so the footer shows only the fixed label and
-            // not the count.
-            dgv1.Columns["包装类型"].SummaryItem.DisplayFormat = "{合计：}";
+            dgv1.Columns["包装类型"].SummaryItem.DisplayFormat = "合计：{0}";
         }
 
         private void toolStripButton2_Click(object sender, EventArgs e)
@@ -365,8 +362,10 @@ string sql = "SELECT cWhName as 仓库,      \r\n       a.Demandcode as 需求�
             };
             // The "详情" relation links a package row in dt2 to its single barcodes in dt3. dt2
             // falls back to BarCode when mBarCode is blank. dt3 only has rows with a non-blank
-            // mbarcode, so a package with no outer barcode gets no detail rows.
-            ds.Relations.Add("详情", columns2, columns3);
+            // mbarcode, so a package with no outer barcode gets no detail rows. A package made
+            // over several days or batches has several dt2 rows, so the relation builds no
+            // constraints.
+            ds.Relations.Add("详情", columns2, columns3, false);
             dgv1.Columns.Clear();
             gridControl1.DataSource = ds.Tables[0];
             dgv1.Columns["数量"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
@@ -378,7 +377,7 @@ string sql = "SELECT cWhName as 仓库,      \r\n       a.Demandcode as 需求�
             dgv1.Columns["重量"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
             dgv1.Columns["重量"].SummaryItem.DisplayFormat = "{0:0.0000}";
             dgv1.Columns["批号"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Count;
-            dgv1.Columns["批号"].SummaryItem.DisplayFormat = "{合计：}";
+            dgv1.Columns["批号"].SummaryItem.DisplayFormat = "合计：{0}";
         }
 
         private void toolStripButton4_Click(object sender, EventArgs e)

@@ -115,9 +115,9 @@ namespace UIStock
 
             parentDcs = new DataColumn[] { ds.Tables["dt2"].Columns["外包装条码"] };
             childDcs = new DataColumn[] { ds.Tables["dt3"].Columns["外包装条码"] };            
-            // With constraints on, this throws if any outer barcode appears more than once in dt2,
-            // or a dt3 barcode has no parent row.
-            ds.Relations.Add("详情", parentDcs, childDcs,true);
+            // "明细" is the level's relation in the designer. An outer barcode appears once in dt2
+            // for each production day, so the relation builds no constraints.
+            ds.Relations.Add("明细", parentDcs, childDcs,false);
 
             // Clearing forces the columns to be rebuilt from the new table, which the summaries
             // below look up by name.

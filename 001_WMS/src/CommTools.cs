@@ -11,26 +11,26 @@ namespace WMS
         /// <summary>
         /// 動態打開方法體
         /// </summary>
-        public static void OpenForm(string formName1, string assemblyName, string namespace1, DockPanel dockPanel1, string rolecode)
+        public static void OpenForm(string formName, string assemblyName, string nameSpace, DockPanel dockPanel, string roleCode)
         {
             // A blank or whitespace-only name returns without any warning.
-            if (formName1.Trim().Length == 0)
+            if (formName.Trim().Length == 0)
                 return;
             //檢查權限
-            if (!formName1.Trim().Equals("FormLeft") && !formName1.Trim().Equals("FormStart") && !formName1.Trim().Equals("FormFavorite"))
+            if (!formName.Trim().Equals("FormLeft") && !formName.Trim().Equals("FormStart") && !formName.Trim().Equals("FormFavorite"))
             {
                 BLL.sys_role_progBLL bllrolep = new BLL.sys_role_progBLL();
-                Model.sys_role_progModel modelrolep = bllrolep.CheckUserPrivilage(Model.SysComm.sys_uid.Trim(), rolecode.Trim());
+                Model.sys_role_progModel modelrolep = bllrolep.CheckUserPrivilage(Model.SysComm.sys_uid.Trim(), roleCode.Trim());
                 // A null result is treated as no permission.
                 if (modelrolep == null)
                 {
-                    MessageBox.Show("對不起你無權限訪問[ " + rolecode.Trim() + " ]!!!", "系統提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                    MessageBox.Show("對不起你無權限訪問[ " + roleCode.Trim() + " ]!!!", "系統提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
                     return;
                 }
                 // Only a read_ value of exactly 1 grants access.
                 if (modelrolep.read_ != 1)
                 {
-                    MessageBox.Show("對不起你無權限訪問[ " + rolecode.Trim() + " ]!!!", "系統提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("對不起你無權限訪問[ " + roleCode.Trim() + " ]!!!", "系統提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
             }
@@ -38,13 +38,13 @@ namespace WMS
             System.Reflection.Assembly assm = System.Reflection.Assembly.Load(assemblyName.Trim());
             // CreateInstance returns null when the type is not found, which leads to the "not
             // inheriting" warning. A type that is not a Form throws on this cast instead.
-            frm = (Form)assm.CreateInstance(namespace1.Trim() + "." + formName1.Trim());
+            frm = (Form)assm.CreateInstance(nameSpace.Trim() + "." + formName.Trim());
             if (frm is BaseForm.FormBase)
             {
                 BaseForm.FormBase fm = frm as BaseForm.FormBase;
                 if (fm != null)
                 {
-                    fm.Show(dockPanel1);
+                    fm.Show(dockPanel);
                 }
                 else
                 {
@@ -61,33 +61,33 @@ namespace WMS
         /// This works like the overload above, but can pass one text value to the screen's
         /// constructor.
         /// </summary>
-        public static void OpenForm(string formName1, string assemblyName, string namespace1, DockPanel dockPanel1, string paravalue1, string rolecode1)
+        public static void OpenForm(string formName, string assemblyName, string nameSpace, DockPanel dockPanel, string paraValue, string roleCode)
         {
-            if (formName1.Trim().Length == 0)
+            if (formName.Trim().Length == 0)
                 return;
             //檢查權限
-            if (!formName1.Trim().Equals("FormLeft") && !formName1.Trim().Equals("FormStart") && !formName1.Trim().Equals("FormFavorite"))
+            if (!formName.Trim().Equals("FormLeft") && !formName.Trim().Equals("FormStart") && !formName.Trim().Equals("FormFavorite"))
             {
                 BLL.sys_role_progBLL bllrolep = new BLL.sys_role_progBLL();
-                Model.sys_role_progModel modelrolep = bllrolep.CheckUserPrivilage(Model.SysComm.sys_uid.Trim(), rolecode1.Trim());
+                Model.sys_role_progModel modelrolep = bllrolep.CheckUserPrivilage(Model.SysComm.sys_uid.Trim(), roleCode.Trim());
                 if (modelrolep == null)
                 {
-                    MessageBox.Show("對不起你無權限訪問[ " + rolecode1.Trim() + " ]!!!", "系統提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("對不起你無權限訪問[ " + roleCode.Trim() + " ]!!!", "系統提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 if (modelrolep.read_ != 1)
                 {
-                    MessageBox.Show("對不起你無權限訪問[ " + rolecode1.Trim() + " ]!!!", "系統提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("對不起你無權限訪問[ " + roleCode.Trim() + " ]!!!", "系統提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
             }
-            string className = namespace1.Trim() + "." + formName1.Trim();
+            string className = nameSpace.Trim() + "." + formName.Trim();
             object[] objs = null;
             // A blank or whitespace-only parameter counts as none. A non-blank one is passed
             // untrimmed.
-            if (paravalue1.Trim().Length > 0)
+            if (paraValue.Trim().Length > 0)
             {
-                objs = new object[1] { paravalue1 };
+                objs = new object[1] { paraValue };
             }
             Form frm;
             System.Reflection.Assembly assm = System.Reflection.Assembly.Load(assemblyName.Trim());
@@ -101,7 +101,7 @@ namespace WMS
                 BaseForm.FormBase fm = frm as BaseForm.FormBase;
                 if (fm != null)
                 {
-                    fm.Show(dockPanel1);
+                    fm.Show(dockPanel);
                 }
                 else
                 {

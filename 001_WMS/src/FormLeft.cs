@@ -224,7 +224,7 @@ namespace WMS
             string privId = tModel.privi_code.Trim();
             // para_value may be DBNull. Converting it to a string lets the length test below pick
             // which OpenForm overload runs.
-            string tempPara = CommFunc.ConvertDBNullToString(tModel.para_value); 
+            string paraValue = CommFunc.ConvertDBNullToString(tModel.para_value); 
 
             if (progId.Length == 0)
                 return;
@@ -244,14 +244,14 @@ namespace WMS
 
             // Program forms dock into the main window's panel, so FormMain must be open under that
             // name.
-            FormMain frmm = Application.OpenForms["FormMain"] as FormMain;
-            if (tempPara.Length > 0)
+            FormMain mainForm = Application.OpenForms["FormMain"] as FormMain;
+            if (paraValue.Length > 0)
             {
-                CommTools.OpenForm(progId, model.namespace_, model.namespace_, frmm.P_DockPanel, tempPara, privId);
+                CommTools.OpenForm(progId, model.namespace_, model.namespace_, mainForm.P_DockPanel, paraValue, privId);
             }
             else
             {
-                CommTools.OpenForm(progId, model.namespace_, model.namespace_, frmm.P_DockPanel, privId);
+                CommTools.OpenForm(progId, model.namespace_, model.namespace_, mainForm.P_DockPanel, privId);
             }
         }
 
@@ -288,9 +288,9 @@ namespace WMS
                     return;
                 }
 
-                bool flag = this.sysmenuBLL.Delete(sysMenu.menu_id);
+                bool deleted = this.sysmenuBLL.Delete(sysMenu.menu_id);
                 // The tree is rebuilt only after a successful delete.
-                if (!flag)
+                if (!deleted)
                 {
                     MessageBox.Show("菜单删除失败！", "系统提示",
                               MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -316,9 +316,9 @@ namespace WMS
             if (curTreeNode != null)
             {
                 sys_menuModel currentMenuModel = sysmenuBLL.GetModel(Int32.Parse(curTreeNode.Name));
-                FormMain frmm = Application.OpenForms["FormMain"] as FormMain;
+                FormMain mainForm = Application.OpenForms["FormMain"] as FormMain;
                 SysMenu.FormMenuAdd menuaddFrm = new SysMenu.FormMenuAdd(currentMenuModel, MenuOprateEnum.EditMenu);
-                menuaddFrm.ShowDock(frmm.P_DockPanel, "修改菜单");
+                menuaddFrm.ShowDock(mainForm.P_DockPanel, "修改菜单");
             }
             else
             {
@@ -333,9 +333,9 @@ namespace WMS
             if (curTreeNode != null)
             {
                 sys_menuModel currentMenuModel = sysmenuBLL.GetModel(Int32.Parse(curTreeNode.Name));
-                FormMain frmm = Application.OpenForms["FormMain"] as FormMain;
+                FormMain mainForm = Application.OpenForms["FormMain"] as FormMain;
                 SysMenu.FormMenuAdd menuaddFrm = new SysMenu.FormMenuAdd(currentMenuModel, MenuOprateEnum.AddBrother);
-                menuaddFrm.ShowDock(frmm.P_DockPanel, "添加兄弟菜单");
+                menuaddFrm.ShowDock(mainForm.P_DockPanel, "添加兄弟菜单");
             }
             else
             {
@@ -350,9 +350,9 @@ namespace WMS
             if (curTreeNode != null)
             {
                 sys_menuModel currentMenuModel = sysmenuBLL.GetModel(Int32.Parse(curTreeNode.Name));
-                FormMain frmm = Application.OpenForms["FormMain"] as FormMain;
+                FormMain mainForm = Application.OpenForms["FormMain"] as FormMain;
                 SysMenu.FormMenuAdd menuaddFrm = new SysMenu.FormMenuAdd(currentMenuModel, MenuOprateEnum.AddChild);
-                menuaddFrm.ShowDock(frmm.P_DockPanel, "添加子菜单");
+                menuaddFrm.ShowDock(mainForm.P_DockPanel, "添加子菜单");
             }
             else
             {
@@ -367,9 +367,9 @@ namespace WMS
             if (curTreeNode != null)
             {
                 sys_menuModel currentMenuModel = sysmenuBLL.GetModel(Int32.Parse(curTreeNode.Name));
-                FormMain frmm = Application.OpenForms["FormMain"] as FormMain;
+                FormMain mainForm = Application.OpenForms["FormMain"] as FormMain;
                 SysMenu.FormMenuAdd menuaddFrm = new SysMenu.FormMenuAdd(currentMenuModel, MenuOprateEnum.InsertBrother);
-                menuaddFrm.ShowDock(frmm.P_DockPanel, "插入兄弟菜单");
+                menuaddFrm.ShowDock(mainForm.P_DockPanel, "插入兄弟菜单");
             }
             else
             {
@@ -384,9 +384,9 @@ namespace WMS
             if (curTreeNode != null)
             {
                 sys_menuModel currentMenuModel = sysmenuBLL.GetModel(Int32.Parse(curTreeNode.Name));
-                FormMain frmm = Application.OpenForms["FormMain"] as FormMain;
+                FormMain mainForm = Application.OpenForms["FormMain"] as FormMain;
                 SysMenu.FormMenuAdd menuaddFrm = new SysMenu.FormMenuAdd(currentMenuModel, MenuOprateEnum.DisplayMenu);
-                menuaddFrm.ShowDock(frmm.P_DockPanel, "显示菜单");
+                menuaddFrm.ShowDock(mainForm.P_DockPanel, "显示菜单");
             }
             else
             {

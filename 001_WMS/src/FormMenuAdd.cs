@@ -114,8 +114,8 @@ namespace SysMenu
                 FormFunc.ShowErrorBox("菜单保存失败！");
                 return;
             }
-            FormMain frmm = Application.OpenForms["FormMain"] as FormMain;
-            frmm.P_DockPanel.Contents.OfType<FormLeft>().First().LoadTreeView();
+            FormMain mainForm = Application.OpenForms["FormMain"] as FormMain;
+            mainForm.P_DockPanel.Contents.OfType<FormLeft>().First().LoadTreeView();
             this.Close();
         }
     }

@@ -108,11 +108,11 @@ namespace Tests
             DbHelperSQL.ExecuteSql("delete from department where code='DP1'");
 
             dal.Add(User("UC1"));
-            Assert.True(dal.CopeRole("UC1", "UC2", "newpw"));
+            Assert.True(dal.CopyUser("UC1", "UC2", "newpw"));
             sys_userModel copy = dal.GetModel("UC2");
             Assert.Equal("用户UC1", copy.name);
             Assert.Equal("newpw", copy.passwd);
-            Assert.False(dal.CopeRole("none", "UC3", "x"));
+            Assert.False(dal.CopyUser("none", "UC3", "x"));
             dal.Delete("UC1");
             dal.Delete("UC2");
         }

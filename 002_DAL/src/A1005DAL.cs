@@ -23,13 +23,13 @@ namespace DAL
             string proName = "sp_sqltable";
             SqlParameter[] parameters = { new SqlParameter("@table_name1", table_name) };
             parameters[0].Value = table_name;
-            DataSet da = DbHelperSQL.RunProcedure(proName, parameters, "tableName");
-            if (da != null)
+            DataSet result = DbHelperSQL.RunProcedure(proName, parameters, "tableName");
+            if (result != null)
             {
-                ds.Tables.Add(da.Tables["tableName"].Copy());
+                ds.Tables.Add(result.Tables["tableName"].Copy());
             }
 
-            return da;
+            return result;
         }
 
         /// <summary>
@@ -45,8 +45,8 @@ namespace DAL
                 string proName = "sp_sqltable";
                 SqlParameter[] parameters = { new SqlParameter("@table_name1", table_name) };
                 parameters[0].Value = table_name;
-                DataSet da = DbHelperSQL.RunProcedure(proName, parameters, "tableName");
-                ds.Tables.Add(da.Tables["tableName"].Copy());
+                DataSet result = DbHelperSQL.RunProcedure(proName, parameters, "tableName");
+                ds.Tables.Add(result.Tables["tableName"].Copy());
             }
             else
             {

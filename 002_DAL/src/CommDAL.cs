@@ -101,7 +101,7 @@ namespace DAL
             parameters1[0].Value = fm_curr;
             parameters1[1].Value = fm_cost;
             parameters1[2].Value = to_curr;
-            ((SqlParameter)parameters1[3]).Direction = ParameterDirection.Output;
+            parameters1[3].Direction = ParameterDirection.Output;
             ((SqlParameter)parameters1[3]).Scale = 8;
 
             int result;
@@ -138,17 +138,17 @@ namespace DAL
             parameters1[3].Value = fm_unit.Trim();
             parameters1[4].Value = fm_qty;
             parameters1[5].Value = to_unit.Trim();
-            ((SqlParameter)parameters1[6]).Direction = ParameterDirection.Output;
+            parameters1[6].Direction = ParameterDirection.Output;
             ((SqlParameter)parameters1[6]).Scale = 8;
 
             int result;
             DbHelperSQL.RunProcedure("sp_uomconv", parameters1, out result);
             // A null or DBNull output, such as an unknown unit pair, yields 0 rather than the
             // input quantity.
-            if (((SqlParameter)parameters1[6]).Value == null || ((SqlParameter)parameters1[6]).Value == DBNull.Value)
+            if (parameters1[6].Value == null || parameters1[6].Value == DBNull.Value)
                 to_qty = 0;
             else
-                to_qty = (decimal)((SqlParameter)parameters1[6]).Value;
+                to_qty = (decimal)parameters1[6].Value;
 
             return to_qty;
         }
@@ -171,15 +171,15 @@ namespace DAL
             parameters1[0].Value = fm_unit.Trim();
             parameters1[1].Value = fm_qty;
             parameters1[2].Value = to_unit.Trim();
-            ((SqlParameter)parameters1[3]).Direction = ParameterDirection.Output;
+            parameters1[3].Direction = ParameterDirection.Output;
             ((SqlParameter)parameters1[3]).Scale = 8;
 
             int result;
             DbHelperSQL.RunProcedure("sp_baseconv", parameters1, out result);
-            if (((SqlParameter)parameters1[3]).Value == null || ((SqlParameter)parameters1[3]).Value == DBNull.Value)
+            if (parameters1[3].Value == null || parameters1[3].Value == DBNull.Value)
                 to_qty = 0;
             else
-                to_qty = (decimal)((SqlParameter)parameters1[3]).Value;
+                to_qty = (decimal)parameters1[3].Value;
             return to_qty;
         }
 

@@ -38,7 +38,7 @@ namespace DAL
             set { _uid = value; }
         }
         /// <summary>
-        /// ÊÇ·ñ´æÔÚ¸Ã¼Ç¼
+        /// 是否存在该记录
         /// </summary>
 		public bool Exists(string uid)
 		{
@@ -54,7 +54,7 @@ namespace DAL
 
 
 		/// <summary>
-		/// Ösýå¾Ýýì
+		/// 增加一条数据
 		/// </summary>
 		public bool Add(Model.sys_userModel model)
 		{
@@ -98,7 +98,7 @@ namespace DAL
 			}
 		}
 		/// <summary>
-		/// ¸üÐÂÒ»Ìõ¼ÇÂ¼
+		/// 更新一条记录
 		/// </summary>
 		public bool Update(Model.sys_userModel model)
 		{
@@ -151,7 +151,7 @@ namespace DAL
 		}
 
 		/// <summary>
-		/// É¾³ýÒ»Ìõ¼ÇÂ¼
+		/// 删除一条记录
 		/// </summary>
 		public bool Delete(string uid)
 		{
@@ -251,7 +251,7 @@ namespace DAL
 
 		}
 		/// <summary>
-		/// ÅúÁ¿É¾³ýÊý¾Ý
+		/// 批量删除数据
 		/// </summary>
 		public bool DeleteList(string uidlist )
 		{
@@ -272,7 +272,7 @@ namespace DAL
 
 
 		/// <summary>
-		/// µÃµ½Ò»¸ö¶ÔÏóÊµÌå
+		/// 得到一个对象实体
 		/// </summary>
 		public Model.sys_userModel GetModel(string uid)
 		{
@@ -298,7 +298,7 @@ namespace DAL
 
 
 		/// <summary>
-		/// µÃµ½Ò»¸ö¶ÔÏóÊµÌå
+		/// 得到一个对象实体
 		/// </summary>
 		public Model.sys_userModel DataRowToModel(DataRow row)
 		{
@@ -354,7 +354,7 @@ namespace DAL
 		}
 
 		/// <summary>
-		/// »ñµÃÊý¾ÝÁÐ±í
+		/// 获得数据列表
 		/// </summary>
 		public DataSet GetList(string strWhere)
 		{
@@ -370,7 +370,7 @@ namespace DAL
 		}
 
 		/// <summary>
-		/// »ñµÃÇ°¼¸ÐÐÊý¾Ý
+		/// 获得前几行数据
 		/// </summary>
 		public DataSet GetList(int Top,string strWhere,string filedOrder)
 		{
@@ -409,7 +409,7 @@ namespace DAL
 			}
 		}
 		/// <summary>
-		/// ·ÖÒ³»ñÈ¡Êý¾ÝÁÐ±í
+		/// 分页获取数据列表
 		/// </summary>
 		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
 		{
@@ -437,10 +437,10 @@ namespace DAL
         {
             try
             {
-                SqlParameter[] vkey1 ={
+                SqlParameter[] parameters ={
                     new SqlParameter("@vkey", vkey),
                 };
-              DataSet ds=  DbHelperSQL.Query("select (case  isnull(sp.user_id,'0')  when '0'  then 0  else  1 end) as choose,L.co_c,p.ledger,p.pdt_line,p.desc_c from pdt_line p left join sys_user_pline sp on sp.user_id=@vkey and p.ledger=sp.ledger and p.pdt_line=sp.pdt_line left join ledger L on p.ledger=L.code order by choose desc,p.ledger", vkey1);
+              DataSet ds=  DbHelperSQL.Query("select (case  isnull(sp.user_id,'0')  when '0'  then 0  else  1 end) as choose,L.co_c,p.ledger,p.pdt_line,p.desc_c from pdt_line p left join sys_user_pline sp on sp.user_id=@vkey and p.ledger=sp.ledger and p.pdt_line=sp.pdt_line left join ledger L on p.ledger=L.code order by choose desc,p.ledger", parameters);
               return ds.Tables[0];
             }
             catch (Exception E)
@@ -505,7 +505,7 @@ namespace DAL
         }
 
         /// <summary>
-        /// »ñÈ¡Ö¸¶¨±àÂëÊÇ·ñ×°ÔØ
+        /// 获取指定编码是否装载
         /// </summary>
         public int GetCounts(string uid)
         {
@@ -568,10 +568,10 @@ namespace DAL
 
      
         /// <summary>
-        /// »ñÈ¡select * from sys_user ×Ö¶ÎÁÐ³Æ£¨ÊµÌåÀàÐÎÊôÐÔ£©½á¹¹
+        /// 获取select * from sys_user 字段列称（实体类形属性）结构
         /// </summary>
-        /// <param name="curModel">ÊµÌå¶Ô×éÊý¾Ý</param>
-        /// <returns>·µ»Ø¸ÄÊµÌåÀàµÄÊµÌå½á¹¹</returns>
+        /// <param name="curModel">实体对组数据</param>
+        /// <returns>返回改实体类的实体结构</returns>
         public DataTable GetBrowseTable(Model.sys_userModel curModel)
         {
             DataTable dt = new DataTable();
@@ -588,7 +588,7 @@ namespace DAL
             return dt;
         }
         /// <summary>
-        ///  »ñµÃÒ»¸ö¶ÔÏóÊµÌå
+        ///  获得一个对象实体
         /// </summary>
         public DataTable GetFind(string uid)
         {
@@ -611,7 +611,7 @@ namespace DAL
         }
 
         /// <summary>
-        /// »ñ×¡²éÑ¯Ê×ÌõÊý¾ÝÁÐ±í£¬²ÎÊýÒÑÔÚ²ã½á¹¹º¯ÊýÖÐ¸³ÖµÇé¿ö
+        /// 获取查询首条数据列表，参数已在层结构函数中赋值情况
         /// </summary>
         public DataSet GetMain(string id, string strWhere)
         {
@@ -674,15 +674,15 @@ namespace DAL
 
         #endregion  BasicMethod
 
-        public bool CopeRole(string UserRole, string RoleTarget,string RolePwd)
+        public bool CopyUser(string sourceUid, string targetUid,string targetPasswd)
         {
-            Model.sys_userModel model = GetModel(UserRole);
+            Model.sys_userModel model = GetModel(sourceUid);
             if (model == null)
             {
                 return false;
             }
-            model.uid = RoleTarget;
-            model.passwd = RolePwd;
+            model.uid = targetUid;
+            model.passwd = targetPasswd;
             return Add(model);
             
         }

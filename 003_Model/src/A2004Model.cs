@@ -7,18 +7,11 @@ namespace Model
     [Serializable]
     public class A2004Model
     {
-        /// <summary>
-        /// The three fields are declared together above their properties inside the region.
-        /// </summary>
         public A2004Model()
         { }
         #region Model
         private string _mat_type;
         private string _uom;
-        /// <summary>
-        /// Non-nullable, so it defaults to 0; the comment reads it as a flag, but any integer is
-        /// accepted.
-        /// </summary>
         private Int32 _is_int;
         /// <summary>
         /// 物料类型

@@ -1,8 +1,5 @@
 namespace Model
 {
-    /// <summary>
-    /// Empty class with no members.
-    /// </summary>
     public class Class1
     {
     }

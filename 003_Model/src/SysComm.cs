@@ -92,26 +92,20 @@ namespace Model
         {
             // AppSettings returns null for a missing key, so callers get null rather than an
             // error.
-            string AdminRoleName = ConfigurationManager.AppSettings["AdminRoleName"];
-
-            return AdminRoleName;            
+            return ConfigurationManager.AppSettings["AdminRoleName"];
         }
 
         public static string GetDateFormat()
         {
             // Read fresh on every call; null when DateFormatSet is absent, which a format call may
             // treat as the default format.
-            string strGetDateFormat = ConfigurationManager.AppSettings["DateFormatSet"];
-
-            return strGetDateFormat; 
+            return ConfigurationManager.AppSettings["DateFormatSet"];
         }
 
         public static string GetDateTimeFormat()
         {
             // Same as GetDateFormat, for DateTimeFormatSet; returns null when the key is missing.
-            string strGetDateTimeFormat = ConfigurationManager.AppSettings["DateTimeFormatSet"];
-
-            return strGetDateTimeFormat;
+            return ConfigurationManager.AppSettings["DateTimeFormatSet"];
         }
 
     }

@@ -18,7 +18,7 @@ namespace UISystem
 
         private sys_programBLL programBLL;
         private sys_programModel programModel;
-        private sys_prog_typeMosel progtypeModel;
+        private sys_prog_typeModel progtypeModel;
         private string vAct;
 
         public A1004()
@@ -27,7 +27,7 @@ namespace UISystem
             programBLL = new sys_programBLL();
 
             programModel = new sys_programModel();
-            progtypeModel = new sys_prog_typeMosel();
+            progtypeModel = new sys_prog_typeModel();
         }
 
         /// <summary>

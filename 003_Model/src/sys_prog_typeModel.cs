@@ -6,12 +6,12 @@ namespace Model
     /// 程序类型表Model
     /// </summary>
     [Serializable]
-    public class sys_prog_typeMosel
+    public class sys_prog_typeModel
     {
         /// <summary>
         /// Program type lookup with a code and a description; both start null.
         /// </summary>
-        public sys_prog_typeMosel() { }
+        public sys_prog_typeModel() { }
 
         private string _code;
         /// <summary>

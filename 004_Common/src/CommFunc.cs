@@ -376,8 +376,7 @@ namespace Common
                 // 1900-01-01 placeholder.
                 if (dt1.Value.Year > 1900)
                 {
-                    DateTime tt = (DateTime)dt1;
-                    s1 = tt.ToString(ClassTools.GetDateTimeFormat());
+                    s1 = dt1.Value.ToString(ClassTools.GetDateTimeFormat());
                 }
             }
             return s1;
@@ -394,8 +393,7 @@ namespace Common
             {
                 if (dt1.Value.Year > 1900)
                 {
-                    DateTime tt = (DateTime)dt1;
-                    s1 = tt.ToString(ClassTools.GetDateFormat());
+                    s1 = dt1.Value.ToString(ClassTools.GetDateFormat());
                 }
             }
             return s1;
@@ -528,7 +526,7 @@ namespace Common
             //邮件发送失败处理 
             try
             {
-                string smtpHost, username, passWord, To;
+                string smtpHost, username, passWord;
                 smtpHost=ConfigurationManager.AppSettings["SmtpHost"];
                 username=ConfigurationManager.AppSettings["SmtpUser"];
                 // The password setting is stored encrypted and decrypted through ClassTools before
@@ -543,18 +541,16 @@ namespace Common
                 myMail.Priority = MailPriority.Normal;
                 foreach (String item in listReceipts)
                 {
-                    To = item;
-                    if (To.Trim() != string.Empty)
+                    if (item.Trim() != string.Empty)
                     {
-                        myMail.To.Add(new MailAddress(To));
+                        myMail.To.Add(new MailAddress(item));
                     }
                 }
                 foreach (String item in listCCs)
                 {
-                    To = item;
-                    if (To.Trim() != string.Empty)
+                    if (item.Trim() != string.Empty)
                     {
-                        myMail.CC.Add(new MailAddress(To));
+                        myMail.CC.Add(new MailAddress(item));
                     }
                 }
                 //附件
@@ -562,10 +558,9 @@ namespace Common
                 {
                     foreach (String item in listAttachments)
                     {
-                        To = item;
-                        if (To.Trim() != string.Empty)
+                        if (item.Trim() != string.Empty)
                         {
-                            myMail.Attachments.Add(new Attachment(To));
+                            myMail.Attachments.Add(new Attachment(item));
                         }
                     }
                 }

@@ -684,8 +684,7 @@ namespace Common
         /// </summary>
         private static void OnKeyDownByCancelDelKey(object sender, KeyEventArgs e)
         {
-            int keycode = e.KeyValue;
-            if (keycode == 46)
+            if (e.KeyCode == Keys.Delete)
                 e.Handled = true;
         }
         private static void OnValidatingByDateTextBoxBase(object sender, CancelEventArgs e)

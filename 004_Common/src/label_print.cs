@@ -240,8 +240,8 @@ namespace Common
                     btFormat.SubStrings["Batch"].Value = ds.Tables[0].Rows[i]["Batch"].ToString().Trim();
                     btFormat.SubStrings["cInvStd"].Value = ds.Tables[0].Rows[i]["cInvStd"].ToString().Trim();
                     btFormat.SubStrings["create_dt"].Value = CommFunc.ConvertDBNullToDateTime(ds.Tables[0].Rows[i]["create_dt"]).ToString("yyyy-MM-dd").Trim();
-                    // The unit test reads row 0 for every row, so all labels in one run share the
-                    // first row's unit rule.
+                    // The packing-unit check reads row 0 for every row, so all labels in one run
+                    // share the first row's unit rule.
                     if (ds.Tables[0].Rows[0]["PackingUnit"].ToString().Trim() != "箱" && ds.Tables[0].Rows[0]["PackingUnit"].ToString().Trim() != "袋" && ds.Tables[0].Rows[0]["PackingUnit"].ToString().Trim() != "包装")
                     {
                         btFormat.SubStrings["Qty"].Value = qty_str[i];

@@ -243,17 +243,14 @@ namespace UIStock
 			{
 				// Replacing the button moves the Click handler from the old instance to the new
 				// one.
-				EventHandler value2 = BTstartTimerdownload_Click;
-				Button bTstartTimerdownload = _BTstartTimerdownload;
-				if (bTstartTimerdownload != null)
+				if (_BTstartTimerdownload != null)
 				{
-					bTstartTimerdownload.Click -= value2;
+					_BTstartTimerdownload.Click -= BTstartTimerdownload_Click;
 				}
 				_BTstartTimerdownload = value;
-				bTstartTimerdownload = _BTstartTimerdownload;
-				if (bTstartTimerdownload != null)
+				if (_BTstartTimerdownload != null)
 				{
-					bTstartTimerdownload.Click += value2;
+					_BTstartTimerdownload.Click += BTstartTimerdownload_Click;
 				}
 			}
 		}
@@ -267,17 +264,14 @@ namespace UIStock
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = BTFmTimerExit_Click;
-				Button bTFmTimerExit = _BTFmTimerExit;
-				if (bTFmTimerExit != null)
+				if (_BTFmTimerExit != null)
 				{
-					bTFmTimerExit.Click -= value2;
+					_BTFmTimerExit.Click -= BTFmTimerExit_Click;
 				}
 				_BTFmTimerExit = value;
-				bTFmTimerExit = _BTFmTimerExit;
-				if (bTFmTimerExit != null)
+				if (_BTFmTimerExit != null)
 				{
-					bTFmTimerExit.Click += value2;
+					_BTFmTimerExit.Click += BTFmTimerExit_Click;
 				}
 			}
 		}
@@ -358,17 +352,14 @@ namespace UIStock
 			{
 				// The Tick handler is wired only through this setter, so Timer1 must be assigned
 				// through the property, not the field.
-				EventHandler value2 = Timer1_Tick;
-				Timer timer = _Timer1;
-				if (timer != null)
+				if (_Timer1 != null)
 				{
-					timer.Tick -= value2;
+					_Timer1.Tick -= Timer1_Tick;
 				}
 				_Timer1 = value;
-				timer = _Timer1;
-				if (timer != null)
+				if (_Timer1 != null)
 				{
-					timer.Tick += value2;
+					_Timer1.Tick += Timer1_Tick;
 				}
 			}
 		}
@@ -390,12 +381,12 @@ namespace UIStock
 		{
 			// The armed state lives in the button caption. These literals must stay identical to
 			// the captions set below and in InitializeComponent, or the toggle stops working.
-			if (Operators.CompareString(BTstartTimerdownload.Text, "启动定时下载", TextCompare: false) == 0)
+			if (BTstartTimerdownload.Text == "启动定时下载")
 			{
 				BTstartTimerdownload.Text = "取消定时下载";
 				setautodownload = true;
 			}
-			else if (Operators.CompareString(BTstartTimerdownload.Text, "取消定时下载", TextCompare: false) == 0)
+			else if (BTstartTimerdownload.Text == "取消定时下载")
 			{
 				BTstartTimerdownload.Text = "启动定时下载";
 				setautodownload = false;
@@ -410,7 +401,7 @@ namespace UIStock
 			string strStockTime = DateTimePicker1.Text;
 			// The schedule matches only to the minute. Both strings use "yyyy-MM-dd HH:mm", so a
 			// choice of 09:30 matches every tick from 09:30:00 to 09:30:59.
-			if (setautodownload && Operators.CompareString(strStockTime, strXHStockTime, TextCompare: false) == 0)
+			if (setautodownload && strStockTime == strXHStockTime)
 			{
 				if (CKBchuangyestock.Checked)
 				{

@@ -689,26 +689,26 @@ namespace UIStock
 
         private void but_Add_Click(object sender, EventArgs e)
         {
-            S1004A S10040= new S1004A("新增");
-            if (S10040.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            S1004A dialog= new S1004A("新增");
+            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 SqlParameter[] parameters = {
-					new SqlParameter("@cInvCode", S10040.textEdit1.Text.Trim()),
-					new SqlParameter("@Demandcode", S10040.textEdit4.Text.Trim()),
-					new SqlParameter("@WeiShu", S10040.textEdit5.Text.Trim()),
-					new SqlParameter("@StandardQty", S10040.textEdit6.Text.Trim()),
-					new SqlParameter("@BoxQty", S10040.textEdit7.Text.Trim()),
-					new SqlParameter("@SparesQty", S10040.textEdit8.Text.Trim()),
-					new SqlParameter("@PackingUnit", S10040.textEdit15.Text.Trim()),
-					new SqlParameter("@LayerQty", S10040.textEdit9.Text.Trim()),
-					new SqlParameter("@LayerUnit", S10040.textEdit10.Text.Trim()),
-					new SqlParameter("@BundleQty", S10040.textEdit11.Text.Trim()),
-					new SqlParameter("@BundleUnit", S10040.textEdit12.Text.Trim()),
-					new SqlParameter("@PiecesQty", S10040.textEdit13.Text.Trim()),
-					new SqlParameter("@PiecesUnit", S10040.textEdit14.Text.Trim()),
-                    new SqlParameter("@SparesUnit", S10040.comboBoxEdit1.Text.Trim()),
-					new SqlParameter("@SparesCondition",  S10040.comboBoxEdit2.Text.Trim()),
-                    new SqlParameter("@guige", S10040.guige.Text.Trim())
+					new SqlParameter("@cInvCode", dialog.textEdit1.Text.Trim()),
+					new SqlParameter("@Demandcode", dialog.textEdit4.Text.Trim()),
+					new SqlParameter("@WeiShu", dialog.textEdit5.Text.Trim()),
+					new SqlParameter("@StandardQty", dialog.textEdit6.Text.Trim()),
+					new SqlParameter("@BoxQty", dialog.textEdit7.Text.Trim()),
+					new SqlParameter("@SparesQty", dialog.textEdit8.Text.Trim()),
+					new SqlParameter("@PackingUnit", dialog.textEdit15.Text.Trim()),
+					new SqlParameter("@LayerQty", dialog.textEdit9.Text.Trim()),
+					new SqlParameter("@LayerUnit", dialog.textEdit10.Text.Trim()),
+					new SqlParameter("@BundleQty", dialog.textEdit11.Text.Trim()),
+					new SqlParameter("@BundleUnit", dialog.textEdit12.Text.Trim()),
+					new SqlParameter("@PiecesQty", dialog.textEdit13.Text.Trim()),
+					new SqlParameter("@PiecesUnit", dialog.textEdit14.Text.Trim()),
+                    new SqlParameter("@SparesUnit", dialog.comboBoxEdit1.Text.Trim()),
+					new SqlParameter("@SparesCondition",  dialog.comboBoxEdit2.Text.Trim()),
+                    new SqlParameter("@guige", dialog.guige.Text.Trim())
            };
 
                 string strSql = "insert into BaseSet([cInvCode],[Demandcode],[WeiShu],[StandardQty],[BoxQty],[SparesQty],[PackingUnit],[LayerQty],[LayerUnit],[BundleQty],[BundleUnit],[PiecesQty],[PiecesUnit],[SparesUnit],[SparesCondition],[guige]) \r\n                    values(@cInvCode,@Demandcode,@WeiShu,@StandardQty,@BoxQty,@SparesQty,@PackingUnit,@LayerQty,@LayerUnit,@BundleQty,@BundleUnit,@PiecesQty,@PiecesUnit,@SparesUnit,@SparesCondition,@guige)";
@@ -747,51 +747,51 @@ namespace UIStock
             }
             else
             {
-                S1004A S10040 = new S1004A("修改");
+                S1004A dialog = new S1004A("修改");
 
 
 
-                S10040.textEdit1.Text = dgv1.SelectedRows[0].Cells["cInvCode"].Value.ToString().Trim();
+                dialog.textEdit1.Text = dgv1.SelectedRows[0].Cells["cInvCode"].Value.ToString().Trim();
 
-                S10040.textEdit2.Text = dgv1.SelectedRows[0].Cells["cInvName"].Value.ToString().Trim();
+                dialog.textEdit2.Text = dgv1.SelectedRows[0].Cells["cInvName"].Value.ToString().Trim();
 
-                S10040.comboBoxEdit1.Text = dgv1.SelectedRows[0].Cells["SparesUnit"].Value.ToString().Trim();
+                dialog.comboBoxEdit1.Text = dgv1.SelectedRows[0].Cells["SparesUnit"].Value.ToString().Trim();
 
-                S10040.comboBoxEdit2.Text = dgv1.SelectedRows[0].Cells["SparesCondition"].Value.ToString().Trim();
-                S10040.textEdit4.Text = dgv1.SelectedRows[0].Cells["Demandcode"].Value.ToString().Trim();
+                dialog.comboBoxEdit2.Text = dgv1.SelectedRows[0].Cells["SparesCondition"].Value.ToString().Trim();
+                dialog.textEdit4.Text = dgv1.SelectedRows[0].Cells["Demandcode"].Value.ToString().Trim();
 
-                S10040.textEdit5.Text = dgv1.SelectedRows[0].Cells["WeiShu"].Value.ToString().Trim();
+                dialog.textEdit5.Text = dgv1.SelectedRows[0].Cells["WeiShu"].Value.ToString().Trim();
 
-                S10040.textEdit6.Text = dgv1.SelectedRows[0].Cells["StandardQty"].Value.ToString().Trim();
+                dialog.textEdit6.Text = dgv1.SelectedRows[0].Cells["StandardQty"].Value.ToString().Trim();
 
-                S10040.textEdit7.Text = dgv1.SelectedRows[0].Cells["BoxQty"].Value.ToString().Trim();
+                dialog.textEdit7.Text = dgv1.SelectedRows[0].Cells["BoxQty"].Value.ToString().Trim();
 
-                S10040.textEdit8.Text = dgv1.SelectedRows[0].Cells["SparesQty"].Value.ToString().Trim();
+                dialog.textEdit8.Text = dgv1.SelectedRows[0].Cells["SparesQty"].Value.ToString().Trim();
 
-                S10040.textEdit9.Text = dgv1.SelectedRows[0].Cells["LayerQty"].Value.ToString().Trim();
+                dialog.textEdit9.Text = dgv1.SelectedRows[0].Cells["LayerQty"].Value.ToString().Trim();
 
-                S10040.textEdit10.Text = dgv1.SelectedRows[0].Cells["LayerUnit"].Value.ToString().Trim();
+                dialog.textEdit10.Text = dgv1.SelectedRows[0].Cells["LayerUnit"].Value.ToString().Trim();
 
-                S10040.textEdit11.Text = dgv1.SelectedRows[0].Cells["BundleQty"].Value.ToString().Trim();
+                dialog.textEdit11.Text = dgv1.SelectedRows[0].Cells["BundleQty"].Value.ToString().Trim();
 
-                S10040.textEdit12.Text = dgv1.SelectedRows[0].Cells["BundleUnit"].Value.ToString().Trim();
+                dialog.textEdit12.Text = dgv1.SelectedRows[0].Cells["BundleUnit"].Value.ToString().Trim();
 
-                S10040.textEdit13.Text = dgv1.SelectedRows[0].Cells["PiecesQty"].Value.ToString().Trim();
+                dialog.textEdit13.Text = dgv1.SelectedRows[0].Cells["PiecesQty"].Value.ToString().Trim();
 
-                S10040.textEdit14.Text = dgv1.SelectedRows[0].Cells["PiecesUnit"].Value.ToString().Trim();
-                S10040.textEdit15.Text = dgv1.SelectedRows[0].Cells["PackingUnit"].Value.ToString().Trim();
-                S10040.guige.Text = dgv1.SelectedRows[0].Cells["guige"].Value.ToString().Trim();
+                dialog.textEdit14.Text = dgv1.SelectedRows[0].Cells["PiecesUnit"].Value.ToString().Trim();
+                dialog.textEdit15.Text = dgv1.SelectedRows[0].Cells["PackingUnit"].Value.ToString().Trim();
+                dialog.guige.Text = dgv1.SelectedRows[0].Cells["guige"].Value.ToString().Trim();
 
                 // Product code and demand class are locked while editing. The delete that follows
                 // removes exactly the record being edited, and the insert puts it back under the
                 // same key.
-                S10040.textEdit1.ReadOnly = true;
-                S10040.textEdit4.ReadOnly = true;
+                dialog.textEdit1.ReadOnly = true;
+                dialog.textEdit4.ReadOnly = true;
 
                 // The list stays empty when the dialog is cancelled, so the count check below
                 // skips the database.
                 List<CommandInfo> cmdlist = new List<CommandInfo>();
-                if (S10040.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
 
                     // The edit is done as a delete followed by an insert of every field, run in
@@ -800,27 +800,27 @@ namespace UIStock
                     strSql1.Append(" delete from BaseSet where cInvCode=@cInvCode and Demandcode=@Demandcode");
                     SqlParameter[] parameters = {
 					        new SqlParameter("@cInvCode", SqlDbType.VarChar,20) ,new SqlParameter("@Demandcode", SqlDbType.VarChar,20)};
-                    parameters[0].Value = S10040.textEdit1.Text.Trim();
-                    parameters[1].Value = S10040.textEdit4.Text.Trim();
+                    parameters[0].Value = dialog.textEdit1.Text.Trim();
+                    parameters[1].Value = dialog.textEdit4.Text.Trim();
                     cmdlist.Add(new CommandInfo(strSql1.ToString(), parameters));
 
                     SqlParameter[] parameters1 = {
-					new SqlParameter("@cInvCode", S10040.textEdit1.Text.Trim()),
-					new SqlParameter("@Demandcode", S10040.textEdit4.Text.Trim()),
-					new SqlParameter("@WeiShu", S10040.textEdit5.Text.Trim()),
-					new SqlParameter("@StandardQty", S10040.textEdit6.Text.Trim()),
-					new SqlParameter("@BoxQty", S10040.textEdit7.Text.Trim()),
-					new SqlParameter("@SparesQty", S10040.textEdit8.Text.Trim()),
-					new SqlParameter("@PackingUnit", S10040.textEdit15.Text.Trim()),
-					new SqlParameter("@LayerQty", S10040.textEdit9.Text.Trim()),
-					new SqlParameter("@LayerUnit", S10040.textEdit10.Text.Trim()),
-					new SqlParameter("@BundleQty", S10040.textEdit11.Text.Trim()),
-					new SqlParameter("@BundleUnit", S10040.textEdit12.Text.Trim()),
-					new SqlParameter("@PiecesQty", S10040.textEdit13.Text.Trim()),
-					new SqlParameter("@PiecesUnit", S10040.textEdit14.Text.Trim()),
-                    new SqlParameter("@SparesUnit", S10040.comboBoxEdit1.Text.Trim()),
-					new SqlParameter("@SparesCondition",  S10040.comboBoxEdit2.Text.Trim()),
-                    new SqlParameter("@guige", S10040.guige.Text.Trim())
+					new SqlParameter("@cInvCode", dialog.textEdit1.Text.Trim()),
+					new SqlParameter("@Demandcode", dialog.textEdit4.Text.Trim()),
+					new SqlParameter("@WeiShu", dialog.textEdit5.Text.Trim()),
+					new SqlParameter("@StandardQty", dialog.textEdit6.Text.Trim()),
+					new SqlParameter("@BoxQty", dialog.textEdit7.Text.Trim()),
+					new SqlParameter("@SparesQty", dialog.textEdit8.Text.Trim()),
+					new SqlParameter("@PackingUnit", dialog.textEdit15.Text.Trim()),
+					new SqlParameter("@LayerQty", dialog.textEdit9.Text.Trim()),
+					new SqlParameter("@LayerUnit", dialog.textEdit10.Text.Trim()),
+					new SqlParameter("@BundleQty", dialog.textEdit11.Text.Trim()),
+					new SqlParameter("@BundleUnit", dialog.textEdit12.Text.Trim()),
+					new SqlParameter("@PiecesQty", dialog.textEdit13.Text.Trim()),
+					new SqlParameter("@PiecesUnit", dialog.textEdit14.Text.Trim()),
+                    new SqlParameter("@SparesUnit", dialog.comboBoxEdit1.Text.Trim()),
+					new SqlParameter("@SparesCondition",  dialog.comboBoxEdit2.Text.Trim()),
+                    new SqlParameter("@guige", dialog.guige.Text.Trim())
            };
                     StringBuilder strSql2 = new StringBuilder();
                     strSql2.Append(@"insert into BaseSet([cInvCode],[Demandcode],[WeiShu],[StandardQty],[BoxQty],[SparesQty],[PackingUnit],[LayerQty],[LayerUnit],[BundleQty],[BundleUnit],[PiecesQty],[PiecesUnit],[SparesUnit],[SparesCondition],[guige]) 
@@ -861,48 +861,48 @@ namespace UIStock
                 // The copy opens the dialog in add mode with the selected record's values filled
                 // in. The key fields stay editable, so the user can change the product code or
                 // demand class before it is inserted as a new record.
-                S1004A S10040 = new S1004A("新增");
-                S10040.textEdit1.Text = dgv1.SelectedRows[0].Cells["cInvCode"].Value.ToString().Trim();
-                S10040.textEdit2.Text = dgv1.SelectedRows[0].Cells["cInvName"].Value.ToString().Trim();
-                S10040.textEdit4.Text = dgv1.SelectedRows[0].Cells["Demandcode"].Value.ToString().Trim();
-                S10040.textEdit5.Text = dgv1.SelectedRows[0].Cells["WeiShu"].Value.ToString().Trim();
-                S10040.textEdit6.Text = dgv1.SelectedRows[0].Cells["StandardQty"].Value.ToString().Trim();
-                S10040.textEdit7.Text = dgv1.SelectedRows[0].Cells["BoxQty"].Value.ToString().Trim();
-                S10040.textEdit8.Text = dgv1.SelectedRows[0].Cells["SparesQty"].Value.ToString().Trim();
-                S10040.textEdit9.Text = dgv1.SelectedRows[0].Cells["LayerQty"].Value.ToString().Trim();
-                S10040.textEdit10.Text = dgv1.SelectedRows[0].Cells["LayerUnit"].Value.ToString().Trim();
-                S10040.textEdit11.Text = dgv1.SelectedRows[0].Cells["BundleQty"].Value.ToString().Trim();
-                S10040.textEdit12.Text = dgv1.SelectedRows[0].Cells["BundleUnit"].Value.ToString().Trim();
-                S10040.textEdit13.Text = dgv1.SelectedRows[0].Cells["PiecesQty"].Value.ToString().Trim();
-                S10040.textEdit14.Text = dgv1.SelectedRows[0].Cells["PiecesUnit"].Value.ToString().Trim();
-                S10040.textEdit15.Text = dgv1.SelectedRows[0].Cells["PackingUnit"].Value.ToString().Trim();
+                S1004A dialog = new S1004A("新增");
+                dialog.textEdit1.Text = dgv1.SelectedRows[0].Cells["cInvCode"].Value.ToString().Trim();
+                dialog.textEdit2.Text = dgv1.SelectedRows[0].Cells["cInvName"].Value.ToString().Trim();
+                dialog.textEdit4.Text = dgv1.SelectedRows[0].Cells["Demandcode"].Value.ToString().Trim();
+                dialog.textEdit5.Text = dgv1.SelectedRows[0].Cells["WeiShu"].Value.ToString().Trim();
+                dialog.textEdit6.Text = dgv1.SelectedRows[0].Cells["StandardQty"].Value.ToString().Trim();
+                dialog.textEdit7.Text = dgv1.SelectedRows[0].Cells["BoxQty"].Value.ToString().Trim();
+                dialog.textEdit8.Text = dgv1.SelectedRows[0].Cells["SparesQty"].Value.ToString().Trim();
+                dialog.textEdit9.Text = dgv1.SelectedRows[0].Cells["LayerQty"].Value.ToString().Trim();
+                dialog.textEdit10.Text = dgv1.SelectedRows[0].Cells["LayerUnit"].Value.ToString().Trim();
+                dialog.textEdit11.Text = dgv1.SelectedRows[0].Cells["BundleQty"].Value.ToString().Trim();
+                dialog.textEdit12.Text = dgv1.SelectedRows[0].Cells["BundleUnit"].Value.ToString().Trim();
+                dialog.textEdit13.Text = dgv1.SelectedRows[0].Cells["PiecesQty"].Value.ToString().Trim();
+                dialog.textEdit14.Text = dgv1.SelectedRows[0].Cells["PiecesUnit"].Value.ToString().Trim();
+                dialog.textEdit15.Text = dgv1.SelectedRows[0].Cells["PackingUnit"].Value.ToString().Trim();
 
 
-                S10040.comboBoxEdit1.Text = dgv1.SelectedRows[0].Cells["SparesUnit"].Value.ToString().Trim();
+                dialog.comboBoxEdit1.Text = dgv1.SelectedRows[0].Cells["SparesUnit"].Value.ToString().Trim();
 
-                S10040.comboBoxEdit2.Text = dgv1.SelectedRows[0].Cells["SparesCondition"].Value.ToString().Trim();
-                S10040.guige.Text = dgv1.SelectedRows[0].Cells["guige"].Value.ToString().Trim();
+                dialog.comboBoxEdit2.Text = dgv1.SelectedRows[0].Cells["SparesCondition"].Value.ToString().Trim();
+                dialog.guige.Text = dgv1.SelectedRows[0].Cells["guige"].Value.ToString().Trim();
 
                 List<CommandInfo> cmdlist = new List<CommandInfo>();
-                if (S10040.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     SqlParameter[] parameters1 = {
-					new SqlParameter("@cInvCode", S10040.textEdit1.Text.Trim()),
-					new SqlParameter("@Demandcode", S10040.textEdit4.Text.Trim()),
-					new SqlParameter("@WeiShu", S10040.textEdit5.Text.Trim()),
-					new SqlParameter("@StandardQty", S10040.textEdit6.Text.Trim()),
-					new SqlParameter("@BoxQty", S10040.textEdit7.Text.Trim()),
-					new SqlParameter("@SparesQty", S10040.textEdit8.Text.Trim()),
-					new SqlParameter("@PackingUnit", S10040.textEdit15.Text.Trim()),
-					new SqlParameter("@LayerQty", S10040.textEdit9.Text.Trim()),
-					new SqlParameter("@LayerUnit", S10040.textEdit10.Text.Trim()),
-					new SqlParameter("@BundleQty", S10040.textEdit11.Text.Trim()),
-					new SqlParameter("@BundleUnit", S10040.textEdit12.Text.Trim()),
-					new SqlParameter("@PiecesQty", S10040.textEdit13.Text.Trim()),
-					new SqlParameter("@PiecesUnit", S10040.textEdit14.Text.Trim()),
-                    new SqlParameter("@SparesUnit", S10040.comboBoxEdit1.Text.Trim()),
-					new SqlParameter("@SparesCondition",  S10040.comboBoxEdit2.Text.Trim()),
-                    new SqlParameter("@guige", S10040.guige.Text.Trim())
+					new SqlParameter("@cInvCode", dialog.textEdit1.Text.Trim()),
+					new SqlParameter("@Demandcode", dialog.textEdit4.Text.Trim()),
+					new SqlParameter("@WeiShu", dialog.textEdit5.Text.Trim()),
+					new SqlParameter("@StandardQty", dialog.textEdit6.Text.Trim()),
+					new SqlParameter("@BoxQty", dialog.textEdit7.Text.Trim()),
+					new SqlParameter("@SparesQty", dialog.textEdit8.Text.Trim()),
+					new SqlParameter("@PackingUnit", dialog.textEdit15.Text.Trim()),
+					new SqlParameter("@LayerQty", dialog.textEdit9.Text.Trim()),
+					new SqlParameter("@LayerUnit", dialog.textEdit10.Text.Trim()),
+					new SqlParameter("@BundleQty", dialog.textEdit11.Text.Trim()),
+					new SqlParameter("@BundleUnit", dialog.textEdit12.Text.Trim()),
+					new SqlParameter("@PiecesQty", dialog.textEdit13.Text.Trim()),
+					new SqlParameter("@PiecesUnit", dialog.textEdit14.Text.Trim()),
+                    new SqlParameter("@SparesUnit", dialog.comboBoxEdit1.Text.Trim()),
+					new SqlParameter("@SparesCondition",  dialog.comboBoxEdit2.Text.Trim()),
+                    new SqlParameter("@guige", dialog.guige.Text.Trim())
            };
                     string strSql2 = (@"insert into BaseSet([cInvCode],[Demandcode],[WeiShu],[StandardQty],[BoxQty],[SparesQty],[PackingUnit],[LayerQty],[LayerUnit],[BundleQty],[BundleUnit],[PiecesQty],[PiecesUnit],[SparesUnit],[SparesCondition],[guige]) 
                     values(@cInvCode,@Demandcode,@WeiShu,@StandardQty,@BoxQty,@SparesQty,@PackingUnit,@LayerQty,@LayerUnit,@BundleQty,@BundleUnit,@PiecesQty,@PiecesUnit,@SparesUnit,@SparesCondition,@guige)");

@@ -1,122 +1,136 @@
+using System;
+using System.Linq;
+using System.Data;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+using System.Drawing.Printing;
+using System.Drawing.Imaging;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.Data;
+
+using DBUtility;
+using Common;
+using BLL;
+using Model;
+
 namespace UIStock
 {
-    partial class _3001A
+    public partial class _3001A : Form
     {
-        ///<summary>
-        /// 必需的设计器变量。
-        ///</summary>
-        private System.ComponentModel.IContainer components = null;
+        string Mocode;
+        string Batch;
+        string connStr = ClassTools.ConnStr;
 
-        ///<summary>
-        /// 清理所有正在使用的资源。
-        ///</summary>
-        ///<param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
+        public _3001A(string _mocode, string _Batch)
         {
-            // The designer container is only released on an explicit dispose, not from a
-            // finalizer.
-            if (disposing && (components != null))
+            InitializeComponent();
+            Mocode = _mocode;
+            Batch = _Batch;
+        }
+
+        private void _3001A_Load(object sender, EventArgs e)
+        {
+            this.bind();
+        }
+
+        public void bind()
+        {
+            // The inner query treats an item with no outer package barcode as its own package.
+            // Style 23 cuts the creation time to the day, so one package splits into separate rows
+            // only across production days. The outer count gives the number of inner groups per
+            // package.
+            string sql = "select 外包装条码,工令单号,需求分类号,客户编码,客户名称,存货编码,存货名称,\r\n" +
+"批号,包装类型,SUM(数量) as 数量,SUM(重量) as 重量,生产日期,count(*) as 箱内包装数 from (\r\n"+
+"SELECT case when rtrim(isnull(mBarCode,''))='' then BarCode else mBarCode end as 外包装条码,cWhName as 仓库,location as 货架,\r\n" +
+"      [MoCode] as 工令单号,Demandcode as 需求分类号\r\n" +
+"      ,a.cCusCode as 客户编码\r\n" +
+"      ,b.cCusName as 客户名称      \r\n" +
+"      ,a.[cInvCode] as 存货编码\r\n" +
+"      ,c.cInvName as 存货名称\r\n" +
+"      ,[Batch] as 批号,PackingUnit as 包装类型\r\n" +
+"      ,SUM(qty) as 数量\r\n" +
+"      ,SUM(Weight) as 重量,CONVERT(varchar(100), create_dt, 23) as 生产日期\r\n" +
+"  FROM [Stock] as a  \r\n"+
+"  left join dbo.Customer as b on a.cCusCode=b.cCusCode\r\n"+
+"  left join dbo.Inventory as c on a.cInvCode=c.cInvCode\r\n"+
+"left join Warehouse as d on a.cWhCode=d.cWhCode\r\n" +
+"  where mocode=@mocode and Batch=@batch and status='待入库' and (isnull(mbarcode,'')!='' or PackingUnit!='箱')  \r\n" +
+"GROUP BY mbarcode ,BarCode,cWhName,location,\r\n" +
+"      [MoCode],Demandcode\r\n" +
+"      ,a.cCusCode\r\n" +
+"      ,b.cCusName      \r\n" +
+"      ,a.[cInvCode]\r\n" +
+"      ,c.cInvName\r\n" +
+"      ,[Batch],PackingUnit,CONVERT(varchar(100), create_dt, 23)) as p\r\n" +
+"      group by 外包装条码,仓库,货架,工令单号,需求分类号,客户编码,客户名称,存货编码,存货名称,\r\n" +
+"批号,包装类型,生产日期\r\n"+
+"  order by 工令单号 desc";
+            // Only items that sit inside an outer package are loaded as children, so single loose
+            // items have nothing to expand.
+            string sql1 = "SELECT barcode as 条码,mbarcode as 外包装条码,\r\n" +
+"      [MoCode] as 工令单号,Demandcode as 需求分类号\r\n" +
+"      ,a.cCusCode as 客户编码\r\n" +
+"      ,b.cCusName as 客户名称      \r\n" +
+"      ,a.[cInvCode] as 存货编码\r\n" +
+"      ,c.cInvName as 存货名称\r\n" +
+"      ,[Batch] as 批号,PackingUnit as 包装类型\r\n" +
+"      ,qty as 数量\r\n" +
+"      ,Weight as 重量,create_dt as 生产日期\r\n" +
+"  FROM [Stock] as a  \r\n" +
+"  left join dbo.Customer as b on a.cCusCode=b.cCusCode\r\n" +
+"  left join dbo.Inventory as c on a.cInvCode=c.cInvCode\r\n" +
+"left join Warehouse as d on a.cWhCode=d.cWhCode\r\n" +
+"  where mocode=@mocode and Batch=@batch and status='待入库' and isnull(mbarcode,'')!=''\r\n" +
+"  order by MoCode desc";
+            DataSet ds = new DataSet();
+            using (SqlConnection conn = new SqlConnection(connStr))
             {
-                components.Dispose();
+                try
+                {
+                    SqlCommand cmd = new SqlCommand();
+                    cmd.Connection = conn;
+                    // A null work order or batch is sent as an empty string, which gives an empty
+                    // grid rather than a missing-parameter error.
+                    cmd.Parameters.AddWithValue("@mocode", Mocode ?? "");
+                    cmd.Parameters.AddWithValue("@batch", Batch ?? "");
+                    conn.Open();
+                    cmd.CommandText = sql;
+                    SqlDataAdapter da = new SqlDataAdapter(cmd);
+                    da.Fill(ds, "dt2");
+                    // The same command, and with it the same parameters, is reused for the second
+                    // query.
+                    cmd.CommandText = sql1;
+                    SqlDataAdapter da1 = new SqlDataAdapter(cmd);
+                    da1.Fill(ds, "dt3");
+                }
+                catch (Exception ex)
+                {
+                    FormFunc.ShowErrorBox("错误:" + ex.Message);
+                    // On failure the grid keeps whatever it showed before.
+                    return;
+                }
             }
-            base.Dispose(disposing);
+            DataColumn[] parentDcs;
+            DataColumn[] childDcs;
+
+            parentDcs = new DataColumn[] { ds.Tables["dt2"].Columns["外包装条码"] };
+            childDcs = new DataColumn[] { ds.Tables["dt3"].Columns["外包装条码"] };            
+            // "明细" is the level's relation in the designer. An outer barcode appears once in dt2
+            // for each production day, so the relation builds no constraints.
+            ds.Relations.Add("明细", parentDcs, childDcs,false);
+
+            // Clearing forces the columns to be rebuilt from the new table, which the summaries
+            // below look up by name.
+            dgv1.Columns.Clear();
+
+            gridControl1.DataSource = ds.Tables[0];
+
+            dgv1.Columns["数量"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
+            dgv1.Columns["数量"].SummaryItem.DisplayFormat = "{0:0}";
+            dgv1.Columns["重量"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
+            dgv1.Columns["重量"].SummaryItem.DisplayFormat = "{0:0.0000}";
+            dgv1.Columns["批号"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.None;
+            dgv1.Columns["批号"].SummaryItem.DisplayFormat = "{合计：}";
         }
-
-        #region Windows 窗体设计器生成的代码
-
-        /// <summary>
-        /// 设计器支持所需的方法 - 不要
-        /// 使用代码编辑器修改此方法的内容。
-        /// </summary>
-        private void InitializeComponent()
-        {
-            DevExpress.XtraGrid.GridLevelNode gridLevelNode1 = new DevExpress.XtraGrid.GridLevelNode();
-            this.dgv2 = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-            this.dgv1 = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.dgv3 = new DevExpress.XtraGrid.Views.Grid.GridView();
-            ((System.ComponentModel.ISupportInitialize)(this.dgv2)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dgv1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dgv3)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // dgv2
-            // 
-            this.dgv2.GridControl = this.gridControl1;
-            this.dgv2.Name = "dgv2";
-            this.dgv2.OptionsBehavior.Editable = false;
-            this.dgv2.OptionsClipboard.CopyColumnHeaders = DevExpress.Utils.DefaultBoolean.False;
-            this.dgv2.OptionsPrint.PrintDetails = true;
-            this.dgv2.OptionsSelection.MultiSelect = true;
-            this.dgv2.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
-            this.dgv2.OptionsView.ShowGroupPanel = false;
-            // 
-            // gridControl1
-            // 
-            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            gridLevelNode1.LevelTemplate = this.dgv2;
-            gridLevelNode1.RelationName = "明细";
-            this.gridControl1.LevelTree.Nodes.AddRange(new DevExpress.XtraGrid.GridLevelNode[] {
-            gridLevelNode1});
-            this.gridControl1.Location = new System.Drawing.Point(0, 0);
-            this.gridControl1.MainView = this.dgv1;
-            this.gridControl1.Name = "gridControl1";
-            this.gridControl1.Size = new System.Drawing.Size(844, 442);
-            this.gridControl1.TabIndex = 9;
-            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.dgv1,
-            this.dgv3,
-            this.dgv2});
-            // 
-            // dgv1
-            // 
-            this.dgv1.GridControl = this.gridControl1;
-            this.dgv1.Name = "dgv1";
-            this.dgv1.OptionsBehavior.Editable = false;
-            this.dgv1.OptionsClipboard.CopyColumnHeaders = DevExpress.Utils.DefaultBoolean.False;
-            this.dgv1.OptionsPrint.PrintDetails = true;
-            this.dgv1.OptionsSelection.MultiSelect = true;
-            this.dgv1.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
-            this.dgv1.OptionsView.ShowFooter = true;
-            this.dgv1.OptionsView.ShowGroupPanel = false;
-            // 
-            // dgv3
-            // 
-            this.dgv3.GridControl = this.gridControl1;
-            this.dgv3.Name = "dgv3";
-            this.dgv3.OptionsBehavior.Editable = false;
-            this.dgv3.OptionsClipboard.CopyColumnHeaders = DevExpress.Utils.DefaultBoolean.True;
-            this.dgv3.OptionsSelection.MultiSelect = true;
-            this.dgv3.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
-            this.dgv3.OptionsView.ShowGroupPanel = false;
-            // 
-            // _3001A
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(844, 442);
-            this.Controls.Add(this.gridControl1);
-            this.Name = "_3001A";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "[S3001A]未入库明细";
-            this.Load += new System.EventHandler(this._3001A_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.dgv2)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dgv1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dgv3)).EndInit();
-            this.ResumeLayout(false);
-
-        }
-
-        #endregion
-
-        private DevExpress.XtraGrid.GridControl gridControl1;
-        private DevExpress.XtraGrid.Views.Grid.GridView dgv2;
-        private DevExpress.XtraGrid.Views.Grid.GridView dgv3;
-        private DevExpress.XtraGrid.Views.Grid.GridView dgv1;
-
-
-
     }
 }

@@ -195,12 +195,12 @@ namespace Tests
             DbHelperSQL.ExecuteSql("insert into sys_user_role(user_id, role_code) values ('U_S1004', 'CLERK1');" +
                 "insert into sys_role_prog(role_code, prog_id, read_, write_, delete_, approve) values ('CLERK1', 'S1004', 1, 0, 0, 0)");
             SysComm.sys_uid = "U_S1004";
-            form.rRut();
+            form.ApplyRights();
             foreach (string b in new[] { "but_Add", "but_Edit", "but_copy", "but_Input", "but_Delete", "toolStripButton1" })
                 Assert.False(Ui.Get<ToolStripButton>(form, b).Enabled, b);
             Assert.True(Ui.Get<ToolStripButton>(form, "but_exit").Enabled);
             DbHelperSQL.ExecuteSql("update sys_role_prog set write_=1 where role_code='CLERK1'");
-            form.rRut();
+            form.ApplyRights();
             Assert.True(Ui.Get<ToolStripButton>(form, "but_Add").Enabled);
             Assert.True(Ui.Get<ToolStripButton>(form, "toolStripButton1").Enabled);
             Assert.False(Ui.Get<ToolStripButton>(form, "but_Delete").Enabled);

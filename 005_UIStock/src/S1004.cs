@@ -508,7 +508,7 @@ namespace UIStock
             // Data is bound before the rights check; the rights check only changes which buttons
             // are enabled.
             bind();
-            rRut();
+            ApplyRights();
 
 
 
@@ -658,7 +658,7 @@ namespace UIStock
         /// on, so calling this again after the rights have changed gives a fresh result rather than
         /// leaving buttons off from an earlier call.
         /// </summary>
-        public void rRut()
+        public void ApplyRights()
         {
             this.but_Edit.Enabled = true;
             this.but_exit.Enabled = true;

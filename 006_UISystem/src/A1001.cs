@@ -50,14 +50,14 @@ namespace UISystem
         private void A1001_Load(object sender, EventArgs e)
         {
             this.BackColor = Common.FormFunc.sys_formBackColor;
-            rRest();
-            rRut();
+            ShowRole();
+            ApplyRights();
         }
 
         /// <summary>
         /// 顯示 vkey 所指的角色
         /// </summary>
-        public void rRest()
+        public void ShowRole()
         {
             DataRow row = roleBLL.Conn(vkey).AsEnumerable()
                 .FirstOrDefault(r => r["role_code"].ToString().Trim().Equals(vkey.Trim(), StringComparison.OrdinalIgnoreCase));
@@ -69,7 +69,7 @@ namespace UISystem
         /// <summary>
         /// 按當前用戶對 A1001 的權限設置按鈕
         /// </summary>
-        public void rRut()
+        public void ApplyRights()
         {
             this.but_find.Enabled = true;
             this.but_edit.Enabled = true;

@@ -17,7 +17,7 @@ namespace UISystem
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.txt_user_id = new System.Windows.Forms.TextBox();
+            this.txt_remark = new System.Windows.Forms.TextBox();
             this.txt_role_code = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label = new System.Windows.Forms.Label();
@@ -37,7 +37,7 @@ namespace UISystem
             // groupBox1
             // 
             this.groupBox1.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.groupBox1.Controls.Add(this.txt_user_id);
+            this.groupBox1.Controls.Add(this.txt_remark);
             this.groupBox1.Controls.Add(this.txt_role_code);
             this.groupBox1.Controls.Add(this.label2);
             this.groupBox1.Controls.Add(this.label);
@@ -47,12 +47,12 @@ namespace UISystem
             this.groupBox1.TabIndex = 0;
             this.groupBox1.TabStop = false;
             // 
-            // txt_user_id
+            // txt_remark
             // 
-            this.txt_user_id.Location = new System.Drawing.Point(292, 34);
-            this.txt_user_id.Name = "txt_user_id";
-            this.txt_user_id.Size = new System.Drawing.Size(100, 21);
-            this.txt_user_id.TabIndex = 3;
+            this.txt_remark.Location = new System.Drawing.Point(292, 34);
+            this.txt_remark.Name = "txt_remark";
+            this.txt_remark.Size = new System.Drawing.Size(100, 21);
+            this.txt_remark.TabIndex = 3;
             // 
             // txt_role_code
             // 
@@ -192,7 +192,7 @@ namespace UISystem
         }
 
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.TextBox txt_user_id;
+        private System.Windows.Forms.TextBox txt_remark;
         private System.Windows.Forms.TextBox txt_role_code;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label;

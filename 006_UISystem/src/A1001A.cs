@@ -89,14 +89,14 @@ namespace UISystem
             if (ds.Tables["xy_r1"].Rows.Count > 0)
             {
                 txt_role_code.Text = ds.Tables["xy_r1"].Rows[0]["role_code"].ToString().Trim();
-                txt_user_id.Text = ds.Tables["xy_r1"].Rows[0]["remark"].ToString().Trim();
+                txt_remark.Text = ds.Tables["xy_r1"].Rows[0]["remark"].ToString().Trim();
                 txt_role_code.ReadOnly = true;
-                txt_user_id.ReadOnly = true;
+                txt_remark.ReadOnly = true;
             }
             else
             {
                 txt_role_code.Text = "";
-                txt_user_id.Text = "";
+                txt_remark.Text = "";
             }
 
 

@@ -19,7 +19,7 @@ namespace UISystem
         public string uid;
         StringBuilder StrTextOld = new StringBuilder();
         DataSet ds = new DataSet();
-        A1001 a10001;
+        A1001 a1001;
         /// <summary>
         /// The opening A1001 is kept so the chosen role code can be handed back when this form
         /// closes.
@@ -29,7 +29,7 @@ namespace UISystem
             InitializeComponent();
             roleModel = new Model.sys_roleModel();
             roleBLL = new BLL.sys_roleBLL();
-            a10001 = a1001;
+            this.a1001 = a1001;
         }
         /// <summary>
         /// uid must be set before the form loads, since Get_location calls ToLower on it.
@@ -130,9 +130,9 @@ namespace UISystem
             // Runs on every close, Escape included; with no row selected it leaves the role as it was.
             if (liudgv1.SelectedRows.Count == 0)
                 return;
-            a10001.vkey = liudgv1.SelectedRows[0].Cells[0].Value.ToString();
-            a10001.rRest();
-            a10001.rRut();
+            a1001.vkey = liudgv1.SelectedRows[0].Cells[0].Value.ToString();
+            a1001.ShowRole();
+            a1001.ApplyRights();
         }
     }
 }

@@ -57,27 +57,25 @@ namespace UISystem
                 {
                     // Turned off before binding so only the columns built from brStr appear.
                     dgv1.AutoGenerateColumns = false;
-                    string tmpsrt = brStr.Trim();
                     // Each entry is "column=header:width". ColumnCount follows the entry count, so
                     // a malformed entry leaves a trailing column with no binding.
-                    string[] tmpSplit = tmpsrt.Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] tmpSplit = brStr.Trim().Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     dgv1.ColumnCount = tmpSplit.Length;
                     int i = 0, cWidth = 0, flWidth = 0;
                     foreach (string s in tmpSplit)
                     {
-                        string xg = s.Trim();
                         // Because both '=' and ':' split, a header containing either one, or an
                         // empty part, stops the entry from having three pieces, and it is skipped.
-                        string[] cSubSplit = xg.Split(new Char[] { '=', ':' }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] cSubSplit = s.Trim().Split(new Char[] { '=', ':' }, StringSplitOptions.RemoveEmptyEntries);
                         if (cSubSplit.Length == 3)
                         {
-                            dgv1.Columns[i].DataPropertyName = cSubSplit[0].ToString().Trim();
-                            dgv1.Columns[i].HeaderText = cSubSplit[1].ToString().Trim();
+                            dgv1.Columns[i].DataPropertyName = cSubSplit[0].Trim();
+                            dgv1.Columns[i].HeaderText = cSubSplit[1].Trim();
                             // A non-numeric width throws FormatException, which is caught below.
-                            dgv1.Columns[i].Width = int.Parse(cSubSplit[2].ToString().Trim());
+                            dgv1.Columns[i].Width = int.Parse(cSubSplit[2].Trim());
                             dgv1.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
                             // Sum of the column widths, e.g. "a=A:100,b=B:300" gives 400.
-                            cWidth += int.Parse(cSubSplit[2].ToString().Trim());
+                            cWidth += int.Parse(cSubSplit[2].Trim());
                             i++;
                         }
                     }
@@ -86,22 +84,21 @@ namespace UISystem
                     // first part is ignored, and a width here replaces the summed one.
                     if (!string.IsNullOrEmpty(hrStr))
                     {
-                        string fhr = hrStr.Trim();
-                        string[] fhrSplit = fhr.Split(new Char[] { '=', ':' }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] fhrSplit = hrStr.Trim().Split(new Char[] { '=', ':' }, StringSplitOptions.RemoveEmptyEntries);
                         if (fhrSplit.Length == 2)
                         {
-                            this.Text = fhrSplit[1].ToString();
+                            this.Text = fhrSplit[1];
                         }
                         if (fhrSplit.Length == 3)
                         {
-                            this.Text = fhrSplit[1].ToString();
-                            cWidth = int.Parse(fhrSplit[2].ToString().Trim());
+                            this.Text = fhrSplit[1];
+                            cWidth = int.Parse(fhrSplit[2].Trim());
                         }
                         if (fhrSplit.Length == 4)
                         {
-                            this.Text = fhrSplit[1].ToString();
-                            cWidth = int.Parse(fhrSplit[2].ToString().Trim());
-                            flWidth = int.Parse(fhrSplit[3].ToString().Trim());
+                            this.Text = fhrSplit[1];
+                            cWidth = int.Parse(fhrSplit[2].Trim());
+                            flWidth = int.Parse(fhrSplit[3].Trim());
                         }
                     }
                     // The form is 27 px wider than the columns and the grid 20 px wider, e.g. 400

@@ -117,7 +117,7 @@ namespace UISystem
 
             // Runs even when no row came back, so the toolbar state always follows the current
             // record count.
-            rRut();
+            ApplyRights();
         }
 
         //导航键
@@ -179,7 +179,6 @@ namespace UISystem
                          {
                              RowCurr = tbl1.Rows.IndexOf(s)
                          };
-            DataSet ds = new DataSet();
             A1002B frm = new A1002B();
             foreach (var q in rowCur)
             {
@@ -206,19 +205,19 @@ namespace UISystem
         /// </summary>
         private void but_find_Click(object sender, EventArgs e)
         {
-            A1004B A_1004B = new A1004B();
-            A_1004B.code = this.txt_code.Text.Trim();
-            if (A_1004B.ShowDialog() == DialogResult.OK)
+            A1004B findForm = new A1004B();
+            findForm.code = this.txt_code.Text.Trim();
+            if (findForm.ShowDialog() == DialogResult.OK)
             {
 
                 // Only the code is copied back; showView reloads the remaining fields from the
                 // database by that code.
-                programModel.code = A_1004B.code;
+                programModel.code = findForm.code;
 
                 showView(); //顯示查找出的記錄內容
                 setbutton(true);
 
-                // Set after showView, which already turned these off through rRut.
+                // Set after showView, which already turned these off through ApplyRights.
                 but_back.Enabled = false;
                 but_save.Enabled = false;
             }
@@ -450,51 +449,51 @@ namespace UISystem
 
         //***************
 
-        private void setbutton(bool TorF)
+        private void setbutton(bool enabled)
         {
-            this.bindingNavigatorMoveFirstItem.Enabled = TorF;
-            this.bindingNavigatorMoveLastItem.Enabled = TorF;
-            this.bindingNavigatorMoveNextItem.Enabled = TorF;
-            this.bindingNavigatorMovePreviousItem.Enabled = TorF;
-            this.but_look.Enabled = TorF;
-            this.but_find.Enabled = TorF;
-            this.but_Add.Enabled = TorF;
-            this.but_del.Enabled = TorF;
-            this.but_edit.Enabled = TorF;
-            this.but_save.Enabled = TorF;
-            this.but_back.Enabled = TorF;
-            this.but_exit.Enabled = TorF;
+            this.bindingNavigatorMoveFirstItem.Enabled = enabled;
+            this.bindingNavigatorMoveLastItem.Enabled = enabled;
+            this.bindingNavigatorMoveNextItem.Enabled = enabled;
+            this.bindingNavigatorMovePreviousItem.Enabled = enabled;
+            this.but_look.Enabled = enabled;
+            this.but_find.Enabled = enabled;
+            this.but_Add.Enabled = enabled;
+            this.but_del.Enabled = enabled;
+            this.but_edit.Enabled = enabled;
+            this.but_save.Enabled = enabled;
+            this.but_back.Enabled = enabled;
+            this.but_exit.Enabled = enabled;
         }
         /// <summary>
         /// true makes every text box read-only, which is the browsing state.
         /// </summary>
-        private void setTxt(bool TorF)
+        private void setTxt(bool readOnly)
         {
-            this.txt_code.ReadOnly = TorF;
-            this.txt_descr.ReadOnly = TorF;
-            this.txt_namespace.ReadOnly = TorF;
-            this.txt_applyby.ReadOnly = TorF;
-            this.txt_remark.ReadOnly = TorF;
-            this.txt_design.ReadOnly = TorF;
-            this.txt_prodesign.ReadOnly = TorF;
-            this.txt_write.ReadOnly = TorF;
-            this.txt_update.ReadOnly = TorF;
+            this.txt_code.ReadOnly = readOnly;
+            this.txt_descr.ReadOnly = readOnly;
+            this.txt_namespace.ReadOnly = readOnly;
+            this.txt_applyby.ReadOnly = readOnly;
+            this.txt_remark.ReadOnly = readOnly;
+            this.txt_design.ReadOnly = readOnly;
+            this.txt_prodesign.ReadOnly = readOnly;
+            this.txt_write.ReadOnly = readOnly;
+            this.txt_update.ReadOnly = readOnly;
         }
         /// <summary>
         /// Unlike setTxt, true here enables the combo and date pickers, which is the editing state.
         /// </summary>
-        private void setDate(bool TorF)
+        private void setDate(bool enabled)
         {
-            this.ComboBox1.Enabled = TorF;
-            this.dt_design_ok.Enabled = TorF;
-            this.dt_mon_start.Enabled = TorF;
-            this.dt_test.Enabled = TorF;
-            this.dt_complete.Enabled = TorF;
+            this.ComboBox1.Enabled = enabled;
+            this.dt_design_ok.Enabled = enabled;
+            this.dt_mon_start.Enabled = enabled;
+            this.dt_test.Enabled = enabled;
+            this.dt_complete.Enabled = enabled;
         }
         /// <summary>
         ///  导航条设置
         /// </summary>
-        private void rRut()
+        private void ApplyRights()
         {
 
 
@@ -505,10 +504,10 @@ namespace UISystem
 
             // The count is taken for the code shown in the text box, which stays as the previous
             // record's code when the lookup above found no row.
-            int iRut = programBLL.GetRecordCount(this.txt_code.Text);  //計算總筆數
+            int recordCount = programBLL.GetRecordCount(this.txt_code.Text);  //計算總筆數
             // With no records the form goes straight to an editable state: only save and back stay
             // enabled.
-            if (iRut == 0)                                                         //沒有輸入任何資料
+            if (recordCount == 0)                                                         //沒有輸入任何資料
             {
                 this.setbutton(false);
                 this.but_save.Enabled = true;
@@ -524,14 +523,14 @@ namespace UISystem
                 // Each probe calls GetNavigatorKeyValue without storing the result in
                 // programModel, so the current record does not move; a null answer means there is
                 // no record in that direction.
-                sys_programModel mSel2 = programBLL.GetNavigatorKeyValue(NavigatorButtonEnum.PREV, programModel);
-                if (mSel2 == null)
+                sys_programModel prevModel = programBLL.GetNavigatorKeyValue(NavigatorButtonEnum.PREV, programModel);
+                if (prevModel == null)
                 {
                     this.bindingNavigatorMoveFirstItem.Enabled = false;
                     this.bindingNavigatorMovePreviousItem.Enabled = false;
                 }
-                sys_programModel mSel3 = programBLL.GetNavigatorKeyValue(NavigatorButtonEnum.NEXT, programModel);
-                if (mSel3 == null)
+                sys_programModel nextModel = programBLL.GetNavigatorKeyValue(NavigatorButtonEnum.NEXT, programModel);
+                if (nextModel == null)
                 {
                     this.bindingNavigatorMoveNextItem.Enabled = false;
                     this.bindingNavigatorMoveLastItem.Enabled = false;
